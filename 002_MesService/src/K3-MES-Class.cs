@@ -12,7 +12,7 @@ namespace MesService
         /// The login is appended by conn. The descriptor balances over several hosts and retries
         /// select failover.
         /// </summary>
-        private string _ConnStr = " Data Source=(DESCRIPTION =    (ADDRESS_LIST =      (ADDRESS = (PROTOCOL = TCP)(HOST = 192.168.110.4)(PORT = 1521))      (ADDRESS = (PROTOCOL = TCP)(HOST = 192.168.110.5)(PORT = 1521))      (ADDRESS = (PROTOCOL = TCP)(HOST = 192.168.110.6)(PORT = 1521))      (LOAD_BALANCE = yes)    )    (CONNECT_DATA =      (SERVER = DEDICATED)      (SERVICE_NAME = mes)(failover=on)(failover_mode=(type=select)(method=basic)(retries=20)(delay=20))    )  );";
+        private string _ConnStr = Properties.Settings.Default.K3_ConnStr;
         
         public K3_MES_Class()
         {

@@ -25,7 +25,7 @@ namespace MesService
         /// </summary>
         public LANBETECClass()
         {
-            OracleConnManager.M_ConnStr = " Data Source=(DESCRIPTION =    (ADDRESS_LIST =      (ADDRESS = (PROTOCOL = TCP)(HOST = 203.0.113.10)(PORT = 1521))      (LOAD_BALANCE = yes)    )    (CONNECT_DATA =      (SERVER = DEDICATED)      (SERVICE_NAME = mes)(failover=on)(failover_mode=(type=select)(method=basic)(retries=20)(delay=20))    )  );User ID=<db_user>;Password=<db_password>";
+            OracleConnManager.M_ConnStr = Properties.Settings.Default.LANBETEC_ConnStr;
         }
         #endregion
         #region url

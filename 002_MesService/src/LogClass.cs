@@ -20,7 +20,7 @@ namespace MesService
         string User_ID = "";
         public LogClass()
         {
-            OracleConnManager.M_ConnStr = " Data Source=(DESCRIPTION =    (ADDRESS_LIST =      (ADDRESS = (PROTOCOL = TCP)(HOST = 192.168.110.54)(PORT = 1521))      (ADDRESS = (PROTOCOL = TCP)(HOST = 192.168.110.55)(PORT = 1521))      (LOAD_BALANCE = yes)    )    (CONNECT_DATA =      (SERVER = DEDICATED)      (SERVICE_NAME = MES)(failover=on)(failover_mode=(type=select)(method=basic)(retries=20)(delay=20))    )  );User ID=GHT_MES;Password=<db-password>";
+            OracleConnManager.M_ConnStr = Properties.Settings.Default.MES_ConnStr;
             User_ID = "GHT_MES";
             db = DBOracleOperater.GetInstance();
         }
@@ -35,7 +35,7 @@ namespace MesService
 
         public object GetColumnObject(string sql, string passw)
         {
-            if (passw != "<api-password>")
+            if (passw != "DB_KEY_PLACEHOLDER")
             {
                 return null;
             }
@@ -47,7 +47,7 @@ namespace MesService
 
         public int ExcuteSQL(string sql, string passw)
         {
-            if (passw != "<api-password>")
+            if (passw != "DB_KEY_PLACEHOLDER")
             {
                 return -1;
             }
@@ -59,7 +59,7 @@ namespace MesService
 
         public DataTable SelectDataBase(string sql, string passw)
         {
-            if (passw != "<api-password>")
+            if (passw != "DB_KEY_PLACEHOLDER")
             {
                 return null;
             }
@@ -70,13 +70,25 @@ namespace MesService
         }
         public bool AddObject(Object obj, string passw)
         {
-            if (passw != "<api-password>")
+            if (passw != "DB_KEY_PLACEHOLDER")
             {
                 return false;
             }
             else
             {
                 return db.AddObject(obj);
+            }
+        }
+
+        public string[] CallPrc(string _ProcName, string[] _OutputResults, Hashtable ht, string passw)
+        {
+            if (passw != "DB_KEY_PLACEHOLDER")
+            {
+                return null;
+            }
+            else
+            {
+                return db.CallPrc(_ProcName, _OutputResults, ht);
             }
         }
         #endregion
@@ -617,7 +629,7 @@ namespace MesService
 
                 return Conn_log;
             }
-            String constr = " Data Source=(DESCRIPTION = (ADDRESS = (PROTOCOL = TCP)(HOST = 192.168.110.17)(PORT = 1521)) (CONNECT_DATA =  (SERVER = DEDICATED)  (SERVICE_NAME = mes) ));User ID=xmmes;Password=<log-db-password>";
+            String constr = Properties.Settings.Default.MES_LogConnStr;
             Conn_log = new OracleConnection(constr);
             Conn_log.Open();
 

@@ -1521,7 +1521,6 @@ namespace MesService
         #endregion
 
         private HG_MESInfo_In _HG_MESInfo = new HG_MESInfo_In();
-        private HG_MESInfo_Out _HG_MESInfo_Out = new HG_MESInfo_Out();
         private MESSendMessage _SendMessage = new MESSendMessage();
         /// <summary>
         /// Non-zero while Getstr2 is running. Only Getstr2 reads or sets it; Getstr ignores it.

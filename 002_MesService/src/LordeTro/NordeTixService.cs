@@ -22,7 +22,7 @@ namespace MesService.LordeTro {
 
         /// <remarks/>
         public NordeTixService() {
-            this.Url = global::MesService.Properties.Settings.Default.MeldaLor_LordeTro_NordeTixService;
+            this.Url = global::MesService.Properties.Settings.Default.HG_MesService_LordeTro_NordeTixService;
             if ((this.IsLocalFileSystemWebService(this.Url) == true)) {
                 this.UseDefaultCredentials = true;
                 this.useDefaultCredentialsSetExplicitly = false;
