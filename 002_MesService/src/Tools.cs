@@ -111,11 +111,9 @@ namespace MesService
                         string[] Parm = strs[2].Split(new string[] { "[*]" }, StringSplitOptions.None);
                         string[] Value = strs[3].Split(new string[] { "[*]" }, StringSplitOptions.None);
                         int PrintQty = 1;
-                        // The print quantity is read back from the caller's own input split on
-                        // ",", not from the reply. This assumes commas separate the input fields.
-                        // If the input used "[-]" instead, there is only one comma-split field and
-                        // indexing it throws, which the catch below reports.
-                        string[] strs2 = _instr.Split(new string[] { "," }, StringSplitOptions.None);
+                        // The print quantity is read back from the caller's own input, split on
+                        // its own separator ("[-]" or ","), not from the reply.
+                        string[] strs2 = _instr.Split(new string[] { _instr.Contains("[-]") ? "[-]" : "," }, StringSplitOptions.None);
                         if (_instr.StartsWith("PrintBarCode2"))
                         {
                             // PrintBarCode2,<sn>,<qty>: the quantity is the third comma field.

@@ -1,5 +1,7 @@
 -- Stand-in for the MES server's accounts: the users that the project's connect strings name,
 -- with the passwords written there, each allowed the one database "mes".
+DELETE FROM mysql.global_priv WHERE User = '';
+FLUSH PRIVILEGES;
 CREATE USER IF NOT EXISTS 'GHT_MES'@'%' IDENTIFIED BY '<db-password>';
 CREATE USER IF NOT EXISTS 'xmmes'@'%' IDENTIFIED BY '<log-db-password>';
 CREATE USER IF NOT EXISTS '<db_user>'@'%' IDENTIFIED BY '<db_password>';
