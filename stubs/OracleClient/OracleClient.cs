@@ -2,7 +2,8 @@
 // here: these classes hand on to MySqlConnector and a MariaDB server in Oracle mode. They read
 // HOST, PORT, SERVICE_NAME, User ID and Password from the Oracle connect string, and translate
 // only the Oracle forms that the project's SQL uses and MariaDB lacks: ":name" parameters,
-// "DELETE FROM <table> <alias> WHERE" and "SYSDATE - n" (days). Only the members the project calls.
+// "DELETE FROM <table> <alias> WHERE", "SYSDATE - n" (days) and "--" comments with no space after
+// them. Only the members the project calls.
 using System.Data.Common;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -139,6 +140,9 @@ namespace System.Data.OracleClient
                 if (!quoted && c == ':' && i + 1 < sql.Length && (char.IsLetter(sql[i + 1]) || sql[i + 1] == '_'))
                     c = '@';
                 sb.Append(c);
+                // Oracle takes "--" as a comment with or without a space after it; MariaDB needs the space.
+                if (!quoted && c == '-' && i > 0 && sql[i - 1] == '-' && i + 1 < sql.Length && !char.IsWhiteSpace(sql[i + 1]))
+                    sb.Append(' ');
             }
             string s = sb.ToString();
             s = Regex.Replace(s, @"^\s*DELETE\s+FROM\s+(\w+)\s+(?!WHERE\b)(\w+)\s+WHERE\b", "DELETE $2 FROM $1 $2 WHERE", RegexOptions.IgnoreCase);
