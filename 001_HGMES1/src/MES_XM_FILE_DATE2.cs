@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using HG_MesService;
 namespace HG_MES1
 {
     /// <summary>

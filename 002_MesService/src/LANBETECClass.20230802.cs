@@ -66,7 +66,7 @@ namespace MesService
                 string[] arrytemp = _Linename.Split('[');
                 if (arrytemp.Length > 2)
                 {
-                    oCode = arrytemp[2];
+                    oCode = arrytemp[2].TrimEnd(']');
                 }
                 else
                 {
@@ -97,7 +97,7 @@ namespace MesService
                 string[] arrytemp = _StepName.Split('[');
                 if (arrytemp.Length > 2)
                 {
-                    oCode = arrytemp[2];
+                    oCode = arrytemp[2].TrimEnd(']');
                 }
                 else
                 {
@@ -128,7 +128,7 @@ namespace MesService
                 string[] arrytemp = _StationName.Split('[');
                 if (arrytemp.Length > 2)
                 {
-                    oCode = arrytemp[2];
+                    oCode = arrytemp[2].TrimEnd(']');
                 }
                 else
                 {

@@ -66,9 +66,8 @@ namespace MesService
             {
                 if (!(this.ExistINIFile()))
                 {
-                    // The relative path resolves against the current working directory, which can
-                    // differ from BaseDirectory that ExistINIFile checks.
-                    FileStream fs = new FileStream(@"ULP_Config.ini", FileMode.Create);
+                    // Created at path, the file that ExistINIFile checks.
+                    FileStream fs = new FileStream(path, FileMode.Create);
                     StreamWriter sw = new StreamWriter(fs);
                     sw.Close();
                 }

@@ -6,6 +6,7 @@ using System.Threading;
 using System.IO;
 using EG_Common;
 using System.Collections;
+using System.Collections.Generic;
 using LabelManager2;
 
 
@@ -21,7 +22,7 @@ namespace MesService
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
     [Guid("FCBBC9DD-7C27-496F-8FB9-12D8F14E6424")]
-    public class Tools : ICSharpinterface2
+    public class Tools : ICSharpinterface2, ICSharpinterface
     {
         /// <summary>
         /// Entry point that takes a raw command string, where fields may be separated by "," or
@@ -1118,6 +1119,75 @@ namespace MesService
             }
             return true;
         }
+        //雷雕绑定主板SN与整机SN, 整机SN用逗号隔开放在一个字段里
+        public bool SetLeiDiao_SN(string iMother_SN, string[] iSN_Array, string iMachine_NO, string iLine_NO, string iPram1, string iPram2, out string oErrMessage)
+        {
+            string instr = "SetLeiDiao_SN[-]" + iMother_SN + "[-]" + string.Join(",", iSN_Array) + "[-]" + iMachine_NO + "[-]" + iLine_NO + "[-]" + iPram1 + "[-]" + iPram2;
+            string DataOut = "";
+            return Getstr(instr, out oErrMessage, out DataOut);
+        }
+        //获取雷雕任务信息
+        public bool Get_LeiDiao_TaskInfo(out string oTask_No, out string oModel, out string oBatch_No, out string oTask_Info, out string oErrMessage)
+        {
+            oTask_No = "";
+            oModel = "";
+            oBatch_No = "";
+            oTask_Info = "";
+            string instr = "Get_LeiDiao_TaskInfo";
+            string DataOut = "";
+
+            if (Getstr(instr, out oErrMessage, out DataOut))
+            {
+                string[] Data_s = DataOut.Split(new string[] { "[-]" }, StringSplitOptions.None);
+                oTask_No = Data_s[1];
+                oModel = Data_s[2];
+                oBatch_No = Data_s[3];
+                oTask_Info = Data_s[4];
+            }
+            else
+            {
+                return false;
+            }
+            return true;
+        }
+        //雷雕取SN及IMEI
+        public bool Get_LeiDiao_SN_IMEI(string iTask_No, string iModel, string iBatch_No, string iLineNo, int iQty, out string oSN, out string oIMEI, out string oErrMessage)
+        {
+            oSN = "";
+            oIMEI = "";
+            string instr = "Get_LeiDiao_SN_IMEI[-]" + iTask_No + "[-]" + iModel + "[-]" + iBatch_No + "[-]" + iLineNo + "[-]" + iQty.ToString();
+            string DataOut = "";
+
+            if (Getstr(instr, out oErrMessage, out DataOut))
+            {
+                string[] Data_s = DataOut.Split(new string[] { "[-]" }, StringSplitOptions.None);
+                oSN = Data_s[1];
+                oIMEI = Data_s[2];
+            }
+            else
+            {
+                return false;
+            }
+            return true;
+        }
+        //根据参数取雷雕数据
+        public bool GetLaserData(string iTask_No, string iModel, string iBatch_No, string iLineNo, int iQty, out string jsonData, out string oErrMessage)
+        {
+            jsonData = "";
+            string instr = "GetLaserData[-]" + iTask_No + "[-]" + iModel + "[-]" + iBatch_No + "[-]" + iLineNo + "[-]" + iQty.ToString();
+            string DataOut = "";
+
+            if (Getstr(instr, out oErrMessage, out DataOut))
+            {
+                string[] Data_s = DataOut.Split(new string[] { "[-]" }, StringSplitOptions.None);
+                jsonData = Data_s[1];
+            }
+            else
+            {
+                return false;
+            }
+            return true;
+        }
         #endregion "测试工站对应型号查询"
         //根据IMEI查询SN
         public bool GetSnByImei(string iIMEI1, out string oSN, out string oErrMessage)
@@ -1516,6 +1586,139 @@ namespace MesService
         }
 
         #endregion
+        //组件是否注册可用, 本地直接返回
+        public string ShowMessage()
+        {
+            return "MesService组件运行正常!";
+        }
+        #region"物料及工单查询"
+        //根据PPID查询物料信息
+        public bool GetMtlInfoByPPID(string iPPID, out string opartNo, out string oVendorCode, out string oLotNo, out string oDateCode, out string oQty, out string oCustPartNo, out string oPO, out string oMsg)
+        {
+            opartNo = "";
+            oVendorCode = "";
+            oLotNo = "";
+            oDateCode = "";
+            oQty = "";
+            oCustPartNo = "";
+            oPO = "";
+            string instr = "GetMtlInfoByPPID[-]" + iPPID;
+            string DataOut = "";
+            if (Getstr(instr, out oMsg, out DataOut))
+            {
+                string[] Data_s = DataOut.Split(new string[] { "[-]" }, StringSplitOptions.None);
+                opartNo = Data_s[1];
+                oVendorCode = Data_s[2];
+                oLotNo = Data_s[3];
+                oDateCode = Data_s[4];
+                oQty = Data_s[5];
+                oCustPartNo = Data_s[6];
+                oPO = Data_s[7];
+            }
+            else
+            {
+                return false;
+            }
+            return true;
+        }
+        //根据PCBA SN查询过站线体及投入时间
+        public bool GetPassMoM(string iPcbaSN, out string oprdLineNo, out string oinDTime, out string oMsg)
+        {
+            oprdLineNo = "";
+            oinDTime = "";
+            string instr = "GetPassMoM[-]" + iPcbaSN;
+            string DataOut = "";
+            if (Getstr(instr, out oMsg, out DataOut))
+            {
+                string[] Data_s = DataOut.Split(new string[] { "[-]" }, StringSplitOptions.None);
+                oprdLineNo = Data_s[1];
+                oinDTime = Data_s[2];
+            }
+            else
+            {
+                return false;
+            }
+            return true;
+        }
+        //根据PCBA、位置查询物料信息
+        public bool GetMtlInfoByPrdSNAndLocation(string iPcbaSN, string iLocation, out string oPPID, out string opartNo, out string oVendorCode, out string oLotNo, out string oDateCode, out string oQty, out string oCustPartNo, out string oPO, out string oMsg)
+        {
+            oPPID = "";
+            opartNo = "";
+            oVendorCode = "";
+            oLotNo = "";
+            oDateCode = "";
+            oQty = "";
+            oCustPartNo = "";
+            oPO = "";
+            string instr = "GetMtlInfoByPrdSNAndLocation[-]" + iPcbaSN + "[-]" + iLocation;
+            string DataOut = "";
+            if (Getstr(instr, out oMsg, out DataOut))
+            {
+                string[] Data_s = DataOut.Split(new string[] { "[-]" }, StringSplitOptions.None);
+                oPPID = Data_s[1];
+                opartNo = Data_s[2];
+                oVendorCode = Data_s[3];
+                oLotNo = Data_s[4];
+                oDateCode = Data_s[5];
+                oQty = Data_s[6];
+                oCustPartNo = Data_s[7];
+                oPO = Data_s[8];
+            }
+            else
+            {
+                return false;
+            }
+            return true;
+        }
+        //根据PCBA SN返回工单及机种
+        public bool GetPassMoModel(string iPcbaSN, out string oMo, out string oModel, out string oMsg)
+        {
+            oMo = "";
+            oModel = "";
+            string instr = "GetPassMoModel[-]" + iPcbaSN;
+            string DataOut = "";
+            if (Getstr(instr, out oMsg, out DataOut))
+            {
+                string[] Data_s = DataOut.Split(new string[] { "[-]" }, StringSplitOptions.None);
+                oMo = Data_s[1];
+                oModel = Data_s[2];
+            }
+            else
+            {
+                return false;
+            }
+            return true;
+        }
+        //根据大板SN取小板SN, 小板SN用逗号隔开
+        public bool GetSnArrayByBigBoardSN(string BigBoardSN, out string[] SnArray, out string oErrMessage)
+        {
+            SnArray = new string[0];
+            string instr = "GetSnArrayByBigBoardSN[-]" + BigBoardSN;
+            string DataOut = "";
+            if (Getstr(instr, out oErrMessage, out DataOut))
+            {
+                string[] Data_s = DataOut.Split(new string[] { "[-]" }, StringSplitOptions.None);
+                SnArray = Data_s[1].Split(',');
+            }
+            else
+            {
+                return false;
+            }
+            return true;
+        }
+        #endregion
+        //检查MI Boot二维码
+        public bool Check_MiBootQR(List<string> iQRList, string iSN, out string oErrMessage)
+        {
+            string instr = "Check_MiBootQR[-]" + iSN;
+            foreach (string QR in iQRList)
+            {
+                instr += "[-]" + QR;
+            }
+            string DataOut = "";
+            return Getstr(instr, out oErrMessage, out DataOut);
+        }
         #endregion
 
         private HG_MESInfo_In _HG_MESInfo = new HG_MESInfo_In();

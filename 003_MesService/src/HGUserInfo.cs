@@ -68,9 +68,8 @@ namespace MesService
             {
                 if (!ExistINIFile())
                 {
-                    // The relative name is resolved against the current working directory, so the
-                    // file lands at path only when that is the base directory.
-                    FileStream ft = new FileStream("HGuserInfo.ini", FileMode.Create);
+                    // Created at path, the file that ExistINIFile checks.
+                    FileStream ft = new FileStream(path, FileMode.Create);
                     StreamWriter fs = new StreamWriter(ft);
                     fs.Close();
                 }
