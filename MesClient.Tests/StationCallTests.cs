@@ -60,6 +60,12 @@ namespace MesClient.Tests
                 }
                 catch (Exception) { }
             }
+            // a killed process's other threads may still hold its sockets: wait until nothing listens on the port
+            string port = ":" + MESSendMessage.Port.ToString("X4") + " ";
+            for (int i = 0; i < 50 && File.ReadAllLines("/proc/net/tcp").Any(l => l.Contains(port) && l.Contains(" 0A ")); i++)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
         }
     }
 
