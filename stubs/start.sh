@@ -7,7 +7,8 @@ here=$(cd "$(dirname "$0")" && pwd)
 bash "$here/db/start-mariadb.sh"
 bash "$here/ftp/start-ftp.sh"
 bash "$here/nordetix/start-nordetix.sh"
-if ! [ -e /tmp/.X11-unix/X99 ]; then
+if ! pgrep -f "Xvfb :99" >/dev/null; then
+    rm -f /tmp/.X11-unix/X99 /tmp/.X99-lock
     nohup Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 &
     sleep 1
 fi
