@@ -386,10 +386,16 @@ namespace MesClient.Tests
             UserInfo_tool tool = new UserInfo_tool { path = Path.Combine(dir, "ULP_Config.ini") };
             HG_MESInfo_In mes = new HG_MESInfo_In { path = Path.Combine(dir, "HG_MESInfo.ini") };
             Assert.False(hg.ExistINIFile() || tool.ExistINIFile() || mes.ExistINIFile());
-            hg.CreateFile();
-            tool.CreateFile();
+            string other = Directory.CreateDirectory(dir + "cwd").FullName;
+            Directory.SetCurrentDirectory(other);
+            try
+            {
+                hg.CreateFile();
+                tool.CreateFile();
+            }
+            finally { Directory.SetCurrentDirectory(cwd); }
             Assert.True(hg.ExistINIFile() && tool.ExistINIFile());
-            Assert.False(File.Exists(Path.Combine(cwd, "ULP_Config.ini")));
+            Assert.Empty(Directory.GetFiles(other));
             hg.setInfo("CheckRoutePassed", "SN", "DC7SN1");
             tool.setInfo("DC7", "Key", "V1");
             mes.setInfo("DC7", "Key", "V2");

@@ -104,25 +104,17 @@ namespace MesClient.Tests
         {
             string prn = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GHT_BianDai.Lab.prn");
             File.Delete(prn);
-            // timer3 appends "GHT_BianDai.Lab" to the base folder, which ends in "/" in HG_MES1.exe but not in the test domain
-            AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppDomain.CurrentDomain);
-            string appBase = setup.ApplicationBase;
-            setup.ApplicationBase = appBase.TrimEnd('/') + "/";
-            try
+            InForm1(f =>
             {
-                InForm1(f =>
+                ((TextBox)Member(f, "textBox_PC_NO")).Text = "PT5-PC01";
+                ((TextBox)Member(f, "textBox_PC_QTY2")).Text = "3";
+                Click(f, "button5");
+                for (int i = 0; i < 100 && !File.Exists(prn); i++)
                 {
-                    ((TextBox)Member(f, "textBox_PC_NO")).Text = "PT5-PC01";
-                    ((TextBox)Member(f, "textBox_PC_QTY2")).Text = "3";
-                    Click(f, "button5");
-                    for (int i = 0; i < 100 && !File.Exists(prn); i++)
-                    {
-                        Application.DoEvents();
-                        Thread.Sleep(50);
-                    }
-                });
-            }
-            finally { setup.ApplicationBase = appBase; }
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+            });
             Assert.Equal("QTY=1\nPCH=PT5-PC01\nQTY=3\n", File.ReadAllText(prn).Replace("\r", ""));
         }
 
