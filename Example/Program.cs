@@ -8,7 +8,7 @@ namespace MesServiceExample
     /// <summary>
     /// 用法: mono MesServiceExample.exe Class Method arg1 arg2 ...
     /// 像 COM 客户端的 CreateObject 一样按名称创建 MesService.Class, 按名称调用方法 (参数按方法的参数类型转换,
-    /// 数组与 List 参数用逗号分隔), 打印返回值和每个 out 值。
+    /// 数组与 List 参数的各项用 | 分隔), 打印返回值和每个 out 值。
     /// </summary>
     class Program
     {
@@ -48,8 +48,8 @@ namespace MesServiceExample
 
         static object Convert(string text, Type type)
         {
-            if (type == typeof(string[])) return text.Split(',');
-            if (type == typeof(List<string>)) return text.Split(',').ToList();
+            if (type == typeof(string[])) return text.Split('|');
+            if (type == typeof(List<string>)) return text.Split('|').ToList();
             return System.Convert.ChangeType(text, type);
         }
 

@@ -18,7 +18,7 @@ namespace MesService
     /// <summary>
     /// COM-visible class that forwards each call to the HG_MES1 helper process as a "[-]"-separated
     /// command string and reads the reply from a file named after a fresh GUID;
-    /// ClassInterfaceType.None means callers reach it only through ICSharpinterface2.
+    /// ClassInterfaceType.None means callers reach it only through ICSharpinterface and ICSharpinterface2.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
     [Guid("FCBBC9DD-7C27-496F-8FB9-12D8F14E6424")]
