@@ -91,7 +91,7 @@ DELETE FROM MES_MODEL_IMEI WHERE MODEL LIKE 'ST4%'; DELETE FROM ODM_IMEI_LSN WHE
 DELETE FROM ODM_TEST_DETAIL WHERE PSN LIKE 'ST4%'; DELETE FROM ODM_KEYPARTS WHERE PSN LIKE 'ST4%';
 DELETE FROM MES_XM_LOG_FILE WHERE PSN LIKE 'ST4%'; DELETE FROM ODM_FACTORY;
 INSERT INTO SYS_USER (FID, FCODE, FNAME, FPASSWORD) VALUES ('ST4U1', 'ST4U1', '测试员', 'ST4PW');
-INSERT INTO MES_LINE_INFO (LINE_NO, PROC_NO) VALUES ('ST4RES1', 'ST4P1'), ('ST4RES2', 'ST4P2'), ('ST4RES3', 'ST4P3');
+INSERT INTO MES_LINE_INFO (LINE_NO, PROC_NO, LINE_PASSWORD) VALUES ('ST4RES1', 'ST4P1', 'ST4RPW'), ('ST4RES2', 'ST4P2', NULL), ('ST4RES3', 'ST4P3', NULL);
 INSERT INTO MES_DEP_TASK_INFO (ID, TASK_NO, BOARD_ITEM, DEP006) VALUES ('ST4MO1', 'ST4MO1', 'ST4ITEM', 'ST4MODEL');
 INSERT INTO MES_ITEMS (ITEM_NO, COLOR, ZZBUILD_NUMBER) VALUES ('ST4ITEM', '黑色', 'V1.0.2');
 INSERT INTO MES_PROC_TASK_INFO (TASK_NO, PROC_NO, PROC_ORDER) VALUES ('ST4MO1', 'ST4P1', 1), ('ST4MO1', 'ST4P2', 2), ('ST4MO1', 'ST4P3', 3);
@@ -119,10 +119,14 @@ INSERT INTO ODM_FACTORY (FACTORY_ID) VALUES ('ST4FAC');";
         }
 
         [Fact]
-        public void StationLogin_ChecksUserPasswordAndResource()
+        public void StationLogin_ChecksUserResourceAndTheResourcesPassword()
         {
-            Assert.True(tool.CheckUserAndResourcePassed("ST4U1", "ST4RES1", "ST4PW", out err), err);
-            Assert.False(tool.CheckUserAndResourcePassed("ST4UX", "ST4RES1", "ST4PW", out err));
+            Assert.True(tool.CheckUserAndResourcePassed("ST4U1", "ST4RES1", "ST4RPW", out err), err);
+            Assert.False(tool.CheckUserAndResourcePassed("ST4U1", "ST4RES1", "ST4PW", out err));
+            Assert.Equal("站位ST4RES1密码不正确", err);
+            // 工位没有密码: 不检查
+            Assert.True(tool.CheckUserAndResourcePassed("ST4U1", "ST4RES2", "", out err), err);
+            Assert.False(tool.CheckUserAndResourcePassed("ST4UX", "ST4RES1", "ST4RPW", out err));
             Assert.Equal("用户ST4UX不存在", err);
         }
 
@@ -147,12 +151,12 @@ INSERT INTO ODM_FACTORY (FACTORY_ID) VALUES ('ST4FAC');";
         {
             string tsn, flag;
             Assert.True(tool.GetTsn("ST4SN1", out tsn, out flag, out err), err);
-            Assert.Equal("ST4T0001|0", tsn + "|" + flag);
-            Assert.False(tool.SetTsnInfo("ST4SN2", "1", "ST4T0001", out err));
+            Assert.Equal("ST4T0001|N", tsn + "|" + flag);
+            Assert.False(tool.SetTsnInfo("ST4SN2", "N", "ST4T0001", out err));
             Assert.Equal("TSN:ST4T0001已绑定SN:ST4SN1", err);
-            Assert.True(tool.SetTsnInfo("ST4SN1", "1", "ST4T0001", out err), err);
+            Assert.True(tool.SetTsnInfo("ST4SN1", "N", "ST4T0001", out err), err);
             Assert.True(tool.CheckTsn("ST4SN1", out tsn, out flag, out err), err);
-            Assert.Equal("ST4T0001|1", tsn + "|" + flag);
+            Assert.Equal("ST4T0001|Y", tsn + "|" + flag);
         }
 
         [Fact]
@@ -160,12 +164,12 @@ INSERT INTO ODM_FACTORY (FACTORY_ID) VALUES ('ST4FAC');";
         {
             string osn, flag;
             Assert.True(tool.Get_Osn("OSN", "ST4SN1", out osn, out flag, out err), err);
-            Assert.Equal("ST4O0001|0", osn + "|" + flag);
-            Assert.False(tool.Set_OsnInfo("ST4SN1", "1", "ST4O0002", out err));
+            Assert.Equal("ST4O0001|N", osn + "|" + flag);
+            Assert.False(tool.Set_OsnInfo("ST4SN1", "Y", "ST4O0002", out err));
             Assert.Equal("SN:ST4SN1已绑定其他OSN", err);
-            Assert.True(tool.Set_OsnInfo("ST4SN1", "1", "ST4O0001", out err), err);
+            Assert.True(tool.Set_OsnInfo("ST4SN1", "N", "ST4O0001", out err), err);
             Assert.True(tool.Check_Osn("OSN", "ST4SN1", out osn, out flag, out err), err);
-            Assert.Equal("ST4O0001|1", osn + "|" + flag);
+            Assert.Equal("ST4O0001|Y", osn + "|" + flag);
         }
 
         [Fact]
@@ -173,12 +177,12 @@ INSERT INTO ODM_FACTORY (FACTORY_ID) VALUES ('ST4FAC');";
         {
             string wifi, bt, c1, c2, c3, flag;
             Assert.True(tool.GetAddressRangeByMO("ST4SN1", out wifi, out bt, out c1, out c2, out c3, out flag, out err), err);
-            Assert.Equal("ST4W0001|ST4B0001|ST4C1|||0", string.Join("|", wifi, bt, c1, c2, c3, flag));
-            Assert.False(tool.SetAddressInfo("ST4SN1", "1", "ST4W0001", "ST4B0002", "", "", "", out err));
+            Assert.Equal("ST4W0001|ST4B0001|ST4C1|||N", string.Join("|", wifi, bt, c1, c2, c3, flag));
+            Assert.False(tool.SetAddressInfo("ST4SN1", "N", "ST4W0001", "ST4B0002", "", "", "", out err));
             Assert.Equal("BT:ST4B0002与WIFI:ST4W0001不是同一组", err);
-            Assert.True(tool.SetAddressInfo("ST4SN1", "1", "ST4W0001", "ST4B0001", "", "W2", "", out err), err);
+            Assert.True(tool.SetAddressInfo("ST4SN1", "N", "ST4W0001", "ST4B0001", "", "W2", "", out err), err);
             Assert.True(tool.CheckAddressRangeByMO("ST4SN1", out wifi, out bt, out c1, out c2, out c3, out flag, out err), err);
-            Assert.Equal("ST4W0001|ST4B0001|ST4C1|W2||1", string.Join("|", wifi, bt, c1, c2, c3, flag));
+            Assert.Equal("ST4W0001|ST4B0001|ST4C1|W2||Y", string.Join("|", wifi, bt, c1, c2, c3, flag));
         }
 
         [Fact]
@@ -186,15 +190,46 @@ INSERT INTO ODM_FACTORY (FACTORY_ID) VALUES ('ST4FAC');";
         {
             string i1, i2, meid, net, psn, id1, f;
             Assert.True(tool.GetMEIOrNetCodeRange("ST4SN1", "", "", out i1, out i2, out meid, out net, out psn, out id1, out _, out _, out _, out _, out f, out err), err);
-            Assert.Equal("ST4I0001|ST4I0002|ST4M1|ST4N1|ST4SN1|ST4ID1|0", string.Join("|", i1, i2, meid, net, psn, id1, f));
-            Assert.True(tool.SetIMEIInfo2("ST4SN1", "1", "ST4I0001", "ST4I0002", out err), err);
+            Assert.Equal("ST4I0001|ST4I0002|ST4M1|ST4N1|ST4SN1|ST4ID1|N", string.Join("|", i1, i2, meid, net, psn, id1, f));
+            Assert.True(tool.SetIMEIInfo2("ST4SN1", "N", "ST4I0001", "ST4I0002", out err), err);
             Assert.True(tool.GetMEIOrNetCodeRange("ST4SN2", "", "ST4N2", out i1, out i2, out meid, out net, out psn, out id1, out _, out _, out _, out _, out f, out err), err);
-            Assert.Equal("ST4I0003||ST4N2|ST4SN2|0", string.Join("|", i1, i2, net, psn, f));
-            Assert.False(tool.SetIMEIInfo("ST4SN2", "1", "ST4I0001", out err));
+            Assert.Equal("ST4I0003||ST4N2|ST4SN2|N", string.Join("|", i1, i2, net, psn, f));
+            Assert.False(tool.SetIMEIInfo("ST4SN2", "N", "ST4I0001", out err));
             Assert.Equal("IMEI:ST4I0001已绑定SN:ST4SN1", err);
-            Assert.True(tool.SetIMEIInfo("ST4SN2", "1", "ST4I0003", out err), err);
+            Assert.True(tool.SetIMEIInfo("ST4SN2", "N", "ST4I0003", out err), err);
             Assert.True(tool.CheckMEIOrNetCodeRange("ST4SN2", "ST4I0003", "ST4N2", out i1, out i2, out meid, out net, out psn, out id1, out _, out _, out _, out _, out f, out err), err);
-            Assert.Equal("ST4I0003|1", i1 + "|" + f);
+            Assert.Equal("ST4I0003|Y", i1 + "|" + f);
+        }
+
+        [Fact]
+        public void WrittenImei_IsReadAsWrittenByLANBETEC()
+        {
+            bool ok, specified;
+            string rework, scrap, msg;
+            string[] imeis1, imeis2;
+            Assert.True(tool.GetMEIOrNetCodeRange("ST4SN1", "", "", out _, out _, out _, out _, out _, out _, out _, out _, out _, out _, out _, out err), err);
+            LANBETECClass lanbetec = new LANBETECClass();
+            lanbetec.IsRework("ST4SN1", "ST4U1", out ok, out specified, out rework, out scrap, out imeis1, out imeis2, out msg);
+            Assert.Equal("N", rework);
+            Assert.True(tool.SetIMEIInfo("ST4SN1", "N", "ST4I0001", out err), err);
+            lanbetec.IsRework("ST4SN1", "ST4U1", out ok, out specified, out rework, out scrap, out imeis1, out imeis2, out msg);
+            Assert.Equal("Y|ST4I0001", rework + "|" + imeis1[0]);
+        }
+
+        [Fact]
+        public void AllowMapping_YMovesACodeThatAnotherSnHolds()
+        {
+            string tsn, flag;
+            Assert.True(tool.SetTsnInfo("ST4SN1", "N", "ST4T0001", out err), err);
+            Assert.False(tool.SetTsnInfo("ST4SN2", "N", "ST4T0001", out err));
+            Assert.True(tool.SetTsnInfo("ST4SN2", "Y", "ST4T0001", out err), err);
+            Assert.True(tool.CheckTsn("ST4SN2", out tsn, out flag, out err), err);
+            Assert.Equal("ST4T0001|Y", tsn + "|" + flag);
+            Assert.False(tool.CheckTsn("ST4SN1", out tsn, out flag, out err));
+            Assert.True(tool.SetIMEIInfo("ST4SN1", "N", "ST4I0001", out err), err);
+            Assert.False(tool.SetIMEIInfo2("ST4SN2", "", "ST4I0001", "", out err));
+            Assert.True(tool.SetIMEIInfo2("ST4SN2", "Y", "ST4I0001", "", out err), err);
+            Assert.Equal("ST4SN2", Rows("SELECT PSN FROM MES_MODEL_IMEI WHERE IMEI1 = 'ST4I0001'"));
         }
 
         [Fact]
@@ -250,7 +285,7 @@ INSERT INTO ODM_FACTORY (FACTORY_ID) VALUES ('ST4FAC');";
         {
             string data;
             Assert.True(tool.Getstr2("GetTsn,ST4SN1", out err, out data), err);
-            Assert.Equal("Success,ST4T0001,0", data);
+            Assert.Equal("Success,ST4T0001,N", data);
             Assert.False(tool.Getstr2("CheckRoutePassed,ST4SN1,ST4RES3", out err, out data));
             Assert.Equal("SN:ST4SN1未过上一工序,不能在ST4P3过站", data);
         }

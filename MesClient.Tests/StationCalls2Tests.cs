@@ -36,7 +36,7 @@ INSERT INTO MES_MODEL_IMEI (MODEL, IMEI1, PSN) VALUES ('ST6MODEL', '860600000000
   ('ST6MODEL', '860600000000011', NULL), ('ST6MODEL', '860600000000012', NULL);
 INSERT INTO ODM_KEY_POOL (KEY_TYPE, KEY_VALUE) VALUES ('IMEI_SIGNATURE', 'ST6SIG1'), ('IMEI_SIGNATURE', 'ST6SIG2'), ('GOOGLE', 'ST6<xml>G1</xml>'),
   ('IFAA', 'ST6/ifaa/1.key'), ('FIDO', 'ST6/fido/1.key'), ('WIDEVINE', 'ST6/wv/1.key'), ('IMEI_PROTECTION1', 'ST6PROT1'),
-  ('IMEI_PROTECTION2', 'ST6PROT2'), ('ATTESTATION', 'ST6/att/1.key'), ('SLA_ST6C', 'ST6ENC1');
+  ('IMEI_PROTECTION2', 'ST6PROT2'), ('IMEI_PROTECTION10', 'ST6PROT10'), ('ATTESTATION', 'ST6/att/1.key'), ('SLA_ST6C', 'ST6ENC1'), ('SLA_ST6CLONG', 'ST6ENC2');
 INSERT INTO ODM_LEIDIAO_TASK VALUES ('ST6T1', 'ST6MODEL', 'ST6B1', 'ST6L', 'ST6L##', 'ST6MB##', 'Y', SYSDATE);
 INSERT INTO ODM_LEIDIAO_SN (TASK_NO, BATCH_NO, MODEL, MOTHER_SN, SN, STATUS) VALUES ('ST6T1', 'ST6B1', 'ST6MODEL', 'ST6MB01', 'ST6L01', 0),
   ('ST6T1', 'ST6B1', 'ST6MODEL', 'ST6MB01', 'ST6L02', 0), ('ST6T1', 'ST6B1', 'ST6MODEL', 'ST6MB02', 'ST6L03', 0), ('ST6T1', 'ST6B1', 'ST6MODEL', 'ST6MB02', 'ST6L04', 0);
@@ -98,6 +98,19 @@ INSERT INTO MES_SYS_LOOKUPS VALUES ('ST6LT', '最大值', '80%', '1', 1), ('ST6L
             Assert.True(tool.GetWidevineKey("ST6SN1", out wv, out err), err);
             Assert.Equal("ST6/wv/1.key", wv);
             Assert.Equal("ST6SIG1|ST6SN1,ST6SIG2|-", Rows("SELECT KEY_VALUE || '|' || NVL(PSN, '-') FROM ODM_KEY_POOL WHERE KEY_TYPE = 'IMEI_SIGNATURE' AND KEY_VALUE LIKE 'ST6%' ORDER BY KEY_VALUE"));
+        }
+
+        [Fact]
+        public void KeyPoolNames_LongerThanThePreviousCallsOnOneSession()
+        {
+            string prot, enc;
+            Assert.True(tool.UpdateMapSource("ST6SN1", "os13", "hw1", "tz", "ST6CPU1", "1F2E", "ufs", "fpu", "fd", "id", out err), err);
+            Assert.True(tool.GetInfo_2("1", "ST6SN1", out prot, out _, out _, out _, out err), err);
+            Assert.True(tool.GetInfo_2("10", "ST6SN1", out string prot10, out _, out _, out _, out err), err);
+            Assert.Equal("ST6PROT1|ST6PROT10", prot + "|" + prot10);
+            Assert.True(tool.SLA_Challenge("ST6C", "ST6TOKEN1", out enc, out err), err);
+            Assert.True(tool.SLA_Challenge("ST6CLONG", "ST6TOKEN2", out string enc2, out err), err);
+            Assert.Equal("ST6ENC1|ST6ENC2", enc + "|" + enc2);
         }
 
         [Fact]

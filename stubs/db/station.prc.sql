@@ -3,7 +3,9 @@
 -- '1[-]f1[-]f2...' (exactly the fields Tools reads) or '0[原因'. They work on the tables: an SN belongs to the work
 -- order (MO) of MES_BARCODE_RECORD, the MO's model is MES_DEP_TASK_INFO.DEP006, its route is MES_PROC_TASK_INFO, a
 -- resource (站位) is MES_LINE_INFO.LINE_NO with its PROC_NO, pass records go to MES_BOARD_WORK_REC; codes are handed
--- out from pools (MO_TSN per MO, MES_MODEL_OSN / MES_MODEL_BT_WIFI / MES_MODEL_IMEI per model) by binding PSN = SN.
+-- out from pools (MO_TSN per MO, MES_MODEL_OSN / MES_MODEL_BT_WIFI / MES_MODEL_IMEI per model) by setting PSN = SN; the Set
+-- procedures bind them (FLAG 'Y', MES_MODEL_IMEI.FLAG 1: written), oFlag answers Y/N from that, and iFlag 'Y' lets a code
+-- that another SN holds move to this SN.
 SET NAMES utf8mb4;
 
 -- Tables and columns that only these procedures use
@@ -18,6 +20,7 @@ ALTER TABLE MES_MODEL_OSN ADD COLUMN IF NOT EXISTS (MODEL VARCHAR2(100), SN_TYPE
 ALTER TABLE MES_MODEL_BT_WIFI ADD COLUMN IF NOT EXISTS (CODE1 VARCHAR2(100), CODE2 VARCHAR2(100), CODE3 VARCHAR2(100), FLAG VARCHAR2(10));
 ALTER TABLE MES_BOARD_WORK_REC ADD COLUMN IF NOT EXISTS (RES_CODE VARCHAR2(100), TEST_RESULT VARCHAR2(20), ERR_CODE VARCHAR2(200),
   MEMO VARCHAR2(400), CREATE_BY VARCHAR2(100));
+ALTER TABLE MES_LINE_INFO ADD COLUMN IF NOT EXISTS (LINE_PASSWORD VARCHAR2(100));
 
 DELIMITER /
 -- SN的工单 / 机型, 站位的工序 (NULL: 不存在)
@@ -37,16 +40,17 @@ BEGIN
 END;
 /
 
--- 用户、密码、站位
+-- 用户、站位、站位的工位密码 (没有密码的站位不检查)
 CREATE OR REPLACE PROCEDURE PRC_ODM_CheckUserAndResourcePassed(P_1 IN VARCHAR2, P_2 IN VARCHAR2, P_3 IN VARCHAR2, c_Result OUT VARCHAR2) AS
-  v_pw VARCHAR2(100);
+  v_n NUMBER;
+  v_pw VARCHAR2(100) := (SELECT MAX(NVL(LINE_PASSWORD, '')) FROM MES_LINE_INFO WHERE LINE_NO = P_2);
 BEGIN
-  SELECT NVL(FPASSWORD, '') INTO v_pw FROM SYS_USER WHERE FCODE = P_1 LIMIT 1;
-  IF v_pw <> NVL(P_3, '') THEN c_Result := '0[用户' || P_1 || '密码不正确';
+  SELECT COUNT(1) INTO v_n FROM SYS_USER WHERE FCODE = P_1;
+  IF v_n = 0 THEN c_Result := '0[用户' || P_1 || '不存在';
   ELSIF ODM_PROC(P_2) IS NULL THEN c_Result := '0[站位' || P_2 || '不存在';
+  ELSIF v_pw <> '' AND v_pw <> NVL(P_3, '') THEN c_Result := '0[站位' || P_2 || '密码不正确';
   ELSE c_Result := '1';
   END IF;
-EXCEPTION WHEN NO_DATA_FOUND THEN c_Result := '0[用户' || P_1 || '不存在';
 END;
 /
 -- 过站防呆: SN已过的最后工序须是本工序在工单途程上的上一工序(或本工序)
@@ -102,7 +106,7 @@ END;
 -- TSN: 工单的MO_TSN号段
 CREATE OR REPLACE PROCEDURE PRC_ODM_CheckTsn(P_1 IN VARCHAR2, c_Result OUT VARCHAR2) AS
 BEGIN
-  SELECT '1[-]' || TSN || '[-]' || FLAG INTO c_Result FROM MO_TSN WHERE PSN = P_1 LIMIT 1;
+  SELECT '1[-]' || TSN || '[-]' || NVL(FLAG, 'N') INTO c_Result FROM MO_TSN WHERE PSN = P_1 LIMIT 1;
 EXCEPTION WHEN NO_DATA_FOUND THEN c_Result := '0[SN:' || P_1 || '未分配TSN';
 END;
 /
@@ -112,7 +116,7 @@ BEGIN
   IF ODM_MO(P_1) IS NULL THEN c_Result := '0[SN:' || P_1 || '不存在'; RETURN; END IF;
   SELECT COUNT(1) INTO v_n FROM MO_TSN WHERE PSN = P_1;
   IF v_n = 0 THEN
-    UPDATE MO_TSN SET PSN = P_1, FLAG = '0', UPDATE_DATE = SYSDATE WHERE TASK_NO = ODM_MO(P_1) AND PSN IS NULL ORDER BY TSN LIMIT 1;
+    UPDATE MO_TSN SET PSN = P_1, FLAG = 'N', UPDATE_DATE = SYSDATE WHERE TASK_NO = ODM_MO(P_1) AND PSN IS NULL ORDER BY TSN LIMIT 1;
     IF SQL%ROWCOUNT = 0 THEN c_Result := '0[工单' || ODM_MO(P_1) || '没有可用的TSN'; RETURN; END IF;
   END IF;
   PRC_ODM_CheckTsn(P_1, c_Result);
@@ -123,10 +127,10 @@ CREATE OR REPLACE PROCEDURE PRC_ODM_SetTsnInfo(P_1 IN VARCHAR2, P_2 IN VARCHAR2,
 BEGIN
   SELECT NVL(PSN, '') INTO v_psn FROM MO_TSN WHERE TSN = P_3 AND TASK_NO = ODM_MO(P_1) LIMIT 1;
   SELECT COUNT(1) INTO v_n FROM MO_TSN WHERE PSN = P_1 AND TSN <> P_3;
-  IF v_psn NOT IN ('', P_1) THEN c_Result := '0[TSN:' || P_3 || '已绑定SN:' || v_psn;
+  IF v_psn NOT IN ('', P_1) AND NVL(P_2, '') <> 'Y' THEN c_Result := '0[TSN:' || P_3 || '已绑定SN:' || v_psn;
   ELSIF v_n > 0 THEN c_Result := '0[SN:' || P_1 || '已绑定其他TSN';
   ELSE
-    UPDATE MO_TSN SET PSN = P_1, FLAG = P_2, UPDATE_DATE = SYSDATE WHERE TSN = P_3;
+    UPDATE MO_TSN SET PSN = P_1, FLAG = 'Y', UPDATE_DATE = SYSDATE WHERE TSN = P_3;
     c_Result := '1';
   END IF;
 EXCEPTION WHEN NO_DATA_FOUND THEN c_Result := '0[TSN:' || P_3 || '不在SN:' || P_1 || '的工单号段内';
@@ -136,7 +140,7 @@ END;
 -- OSN: 机型的MES_MODEL_OSN号段, 按类型(P_1)
 CREATE OR REPLACE PROCEDURE PRC_ODM_Check_Osn(P_1 IN VARCHAR2, P_2 IN VARCHAR2, c_Result OUT VARCHAR2) AS
 BEGIN
-  SELECT '1[-]' || OSN || '[-]' || FLAG INTO c_Result FROM MES_MODEL_OSN WHERE PSN = P_2 AND SN_TYPE = P_1 LIMIT 1;
+  SELECT '1[-]' || OSN || '[-]' || NVL(FLAG, 'N') INTO c_Result FROM MES_MODEL_OSN WHERE PSN = P_2 AND SN_TYPE = P_1 LIMIT 1;
 EXCEPTION WHEN NO_DATA_FOUND THEN c_Result := '0[SN:' || P_2 || '未分配' || P_1;
 END;
 /
@@ -146,7 +150,7 @@ BEGIN
   IF ODM_MO(P_2) IS NULL THEN c_Result := '0[SN:' || P_2 || '不存在'; RETURN; END IF;
   SELECT COUNT(1) INTO v_n FROM MES_MODEL_OSN WHERE PSN = P_2 AND SN_TYPE = P_1;
   IF v_n = 0 THEN
-    UPDATE MES_MODEL_OSN SET PSN = P_2, FLAG = '0' WHERE MODEL = ODM_MODEL(P_2) AND SN_TYPE = P_1 AND PSN IS NULL ORDER BY OSN LIMIT 1;
+    UPDATE MES_MODEL_OSN SET PSN = P_2, FLAG = 'N' WHERE MODEL = ODM_MODEL(P_2) AND SN_TYPE = P_1 AND PSN IS NULL ORDER BY OSN LIMIT 1;
     IF SQL%ROWCOUNT = 0 THEN c_Result := '0[机型' || ODM_MODEL(P_2) || '没有可用的' || P_1; RETURN; END IF;
   END IF;
   PRC_ODM_Check_Osn(P_1, P_2, c_Result);
@@ -157,10 +161,10 @@ CREATE OR REPLACE PROCEDURE PRC_ODM_Set_OsnInfo(P_1 IN VARCHAR2, P_2 IN VARCHAR2
 BEGIN
   SELECT NVL(PSN, ''), SN_TYPE INTO v_psn, v_type FROM MES_MODEL_OSN WHERE OSN = P_3 AND MODEL = ODM_MODEL(P_1) LIMIT 1;
   SELECT COUNT(1) INTO v_n FROM MES_MODEL_OSN WHERE PSN = P_1 AND SN_TYPE = v_type AND OSN <> P_3;
-  IF v_psn NOT IN ('', P_1) THEN c_Result := '0[' || v_type || ':' || P_3 || '已绑定SN:' || v_psn;
+  IF v_psn NOT IN ('', P_1) AND NVL(P_2, '') <> 'Y' THEN c_Result := '0[' || v_type || ':' || P_3 || '已绑定SN:' || v_psn;
   ELSIF v_n > 0 THEN c_Result := '0[SN:' || P_1 || '已绑定其他' || v_type;
   ELSE
-    UPDATE MES_MODEL_OSN SET PSN = P_1, FLAG = P_2 WHERE OSN = P_3;
+    UPDATE MES_MODEL_OSN SET PSN = P_1, FLAG = 'Y' WHERE OSN = P_3;
     c_Result := '1';
   END IF;
 EXCEPTION WHEN NO_DATA_FOUND THEN c_Result := '0[OSN:' || P_3 || '不在SN:' || P_1 || '的机型号段内';
@@ -170,7 +174,7 @@ END;
 -- WIFI/BT/W码: 机型的MES_MODEL_BT_WIFI号段
 CREATE OR REPLACE PROCEDURE PRC_ODM_CheckAddressRangeByMO(P_1 IN VARCHAR2, c_Result OUT VARCHAR2) AS
 BEGIN
-  SELECT '1[-]' || WIFI || '[-]' || BT || '[-]' || CODE1 || '[-]' || CODE2 || '[-]' || CODE3 || '[-]' || FLAG INTO c_Result
+  SELECT '1[-]' || WIFI || '[-]' || BT || '[-]' || CODE1 || '[-]' || CODE2 || '[-]' || CODE3 || '[-]' || NVL(FLAG, 'N') INTO c_Result
     FROM MES_MODEL_BT_WIFI WHERE PSN = P_1 LIMIT 1;
 EXCEPTION WHEN NO_DATA_FOUND THEN c_Result := '0[SN:' || P_1 || '未分配WIFI/BT';
 END;
@@ -181,7 +185,7 @@ BEGIN
   IF ODM_MO(P_1) IS NULL THEN c_Result := '0[SN:' || P_1 || '不存在'; RETURN; END IF;
   SELECT COUNT(1) INTO v_n FROM MES_MODEL_BT_WIFI WHERE PSN = P_1;
   IF v_n = 0 THEN
-    UPDATE MES_MODEL_BT_WIFI SET PSN = P_1, FLAG = '0' WHERE MODEL = ODM_MODEL(P_1) AND PSN IS NULL ORDER BY WIFI LIMIT 1;
+    UPDATE MES_MODEL_BT_WIFI SET PSN = P_1, FLAG = 'N' WHERE MODEL = ODM_MODEL(P_1) AND PSN IS NULL ORDER BY WIFI LIMIT 1;
     IF SQL%ROWCOUNT = 0 THEN c_Result := '0[机型' || ODM_MODEL(P_1) || '没有可用的WIFI/BT'; RETURN; END IF;
   END IF;
   PRC_ODM_CheckAddressRangeByMO(P_1, c_Result);
@@ -193,11 +197,11 @@ CREATE OR REPLACE PROCEDURE PRC_ODM_SetAddressInfo(P_1 IN VARCHAR2, P_2 IN VARCH
 BEGIN
   SELECT NVL(PSN, ''), NVL(BT, '') INTO v_psn, v_bt FROM MES_MODEL_BT_WIFI WHERE WIFI = P_3 AND MODEL = ODM_MODEL(P_1) LIMIT 1;
   SELECT COUNT(1) INTO v_n FROM MES_MODEL_BT_WIFI WHERE PSN = P_1 AND WIFI <> P_3;
-  IF v_psn NOT IN ('', P_1) THEN c_Result := '0[WIFI:' || P_3 || '已绑定SN:' || v_psn;
+  IF v_psn NOT IN ('', P_1) AND NVL(P_2, '') <> 'Y' THEN c_Result := '0[WIFI:' || P_3 || '已绑定SN:' || v_psn;
   ELSIF v_n > 0 THEN c_Result := '0[SN:' || P_1 || '已绑定其他WIFI';
   ELSIF v_bt <> NVL(P_4, '') THEN c_Result := '0[BT:' || P_4 || '与WIFI:' || P_3 || '不是同一组';
   ELSE
-    UPDATE MES_MODEL_BT_WIFI SET PSN = P_1, FLAG = P_2, CODE1 = COALESCE(NULLIF(P_5, ''), CODE1),
+    UPDATE MES_MODEL_BT_WIFI SET PSN = P_1, FLAG = 'Y', CODE1 = COALESCE(NULLIF(P_5, ''), CODE1),
       CODE2 = COALESCE(NULLIF(P_6, ''), CODE2), CODE3 = COALESCE(NULLIF(P_7, ''), CODE3) WHERE WIFI = P_3;
     c_Result := '1';
   END IF;
@@ -210,7 +214,7 @@ CREATE OR REPLACE PROCEDURE PRC_ODM_CheckMEIOrNetCodeRange(P_1 IN VARCHAR2, P_2 
   v_imei VARCHAR2(100); v_net VARCHAR2(100);
 BEGIN
   SELECT IMEI1, NVL(NETCODE, ''), '1[-]' || IMEI1 || '[-]' || IMEI2 || '[-]' || MEID || '[-]' || NETCODE || '[-]' || PSN || '[-]' || ITEM01
-    || '[-]' || ITEM02 || '[-]' || ITEM03 || '[-]' || ITEM04 || '[-]' || ITEM05 || '[-]' || FLAG
+    || '[-]' || ITEM02 || '[-]' || ITEM03 || '[-]' || ITEM04 || '[-]' || ITEM05 || '[-]' || CASE WHEN FLAG = 1 THEN 'Y' ELSE 'N' END
     INTO v_imei, v_net, c_Result FROM MES_MODEL_IMEI WHERE PSN = P_1 LIMIT 1;
   IF P_2 <> '' AND P_2 <> v_imei THEN c_Result := '0[IMEI:' || P_2 || '与SN:' || P_1 || '绑定的IMEI:' || v_imei || '不一致';
   ELSIF P_3 <> '' AND P_3 <> v_net THEN c_Result := '0[网络码:' || P_3 || '与SN:' || P_1 || '绑定的网络码:' || v_net || '不一致';
@@ -237,11 +241,11 @@ CREATE OR REPLACE PROCEDURE PRC_ODM_SetIMEIInfo2(P_1 IN VARCHAR2, P_2 IN VARCHAR
 BEGIN
   SELECT NVL(PSN, ''), NVL(IMEI2, '') INTO v_psn, v_imei2 FROM MES_MODEL_IMEI WHERE IMEI1 = P_3 AND MODEL = ODM_MODEL(P_1) LIMIT 1;
   SELECT COUNT(1) INTO v_n FROM MES_MODEL_IMEI WHERE PSN = P_1 AND IMEI1 <> P_3;
-  IF v_psn NOT IN ('', P_1) THEN c_Result := '0[IMEI:' || P_3 || '已绑定SN:' || v_psn;
+  IF v_psn NOT IN ('', P_1) AND NVL(P_2, '') <> 'Y' THEN c_Result := '0[IMEI:' || P_3 || '已绑定SN:' || v_psn;
   ELSIF v_n > 0 THEN c_Result := '0[SN:' || P_1 || '已绑定其他IMEI';
   ELSIF P_4 <> '' AND P_4 <> v_imei2 THEN c_Result := '0[IMEI2:' || P_4 || '与IMEI1:' || P_3 || '不是同一组';
   ELSE
-    UPDATE MES_MODEL_IMEI SET PSN = P_1, FLAG = P_2, UPDATE_DATE = SYSDATE WHERE IMEI1 = P_3;
+    UPDATE MES_MODEL_IMEI SET PSN = P_1, FLAG = 1, UPDATE_DATE = SYSDATE WHERE IMEI1 = P_3;
     c_Result := '1';
   END IF;
 EXCEPTION WHEN NO_DATA_FOUND THEN c_Result := '0[IMEI:' || P_3 || '不在SN:' || P_1 || '的机型号段内';

@@ -157,10 +157,11 @@ END;
 CREATE OR REPLACE PROCEDURE PRC_ODM_GetInfo_2(P_1 IN VARCHAR2, P_2 IN VARCHAR2, c_Result OUT VARCHAR2) AS
   v_n NUMBER; v_imei VARCHAR2(100) := (SELECT MAX(IMEI1) FROM MES_MODEL_IMEI WHERE PSN = P_2);
   v_prot VARCHAR2(2000); v_fido VARCHAR2(2000); v_ifaa VARCHAR2(2000); v_att VARCHAR2(2000);
+  v_type VARCHAR2(100) := 'IMEI_PROTECTION' || P_1;
 BEGIN
   SELECT COUNT(1) INTO v_n FROM ODM_MAP_SOURCE WHERE PSN = P_2;
   IF v_n = 0 THEN c_Result := '0[SN:' || P_2 || '未上传客户网站数据'; RETURN; END IF;
-  ODM_TAKE_KEY('IMEI_PROTECTION' || P_1, P_2, v_imei, v_prot);
+  ODM_TAKE_KEY(v_type, P_2, v_imei, v_prot);
   ODM_TAKE_KEY('FIDO', P_2, v_imei, v_fido);
   ODM_TAKE_KEY('IFAA', P_2, v_imei, v_ifaa);
   ODM_TAKE_KEY('ATTESTATION', P_2, v_imei, v_att);
@@ -176,10 +177,10 @@ END;
 /
 -- SLA: 按客户端ID的Key池, 同一flashToken只发一个
 CREATE OR REPLACE PROCEDURE PRC_ODM_SLA_Challenge(P_1 IN VARCHAR2, P_2 IN VARCHAR2, c_Result OUT VARCHAR2) AS
-  v_key VARCHAR2(2000);
+  v_key VARCHAR2(2000); v_type VARCHAR2(100) := 'SLA_' || P_1;
 BEGIN
   IF NVL(P_2, '') = '' THEN c_Result := '0[flashToken不能为空'; RETURN; END IF;
-  ODM_TAKE_KEY('SLA_' || P_1, P_2, '', v_key);
+  ODM_TAKE_KEY(v_type, P_2, '', v_key);
   IF v_key IS NULL THEN c_Result := '0[客户端' || P_1 || '没有可用的SLA数据'; ELSE c_Result := '1[-]' || v_key; END IF;
 END;
 /
