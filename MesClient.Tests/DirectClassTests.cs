@@ -315,7 +315,10 @@ namespace MesClient.Tests
             Assert.Contains("DC7PO|DC7-T1|DC7-ITEM|T||100|60", dt.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
             Assert.False(k3.Get_MES_Amount_Output("999", 3, out dt, out msg));
             Assert.Equal("当前事业部ID：999未配置！", msg);
-            Assert.True(k3.Get_Mes_Complete_Qty("1701596", "DC7PO", out qty, out msg));
+            Assert.True(k3.Get_Mes_Complete_Qty("1701596", "DC7PO", out qty, out msg), msg);
+            Assert.Equal(60, qty);
+            Assert.True(k3.Get_Mes_Complete_Qty("1701596", "DC7PO-NONE", out qty, out msg), msg);
+            Assert.Equal(0, qty);
             Assert.False(k3.Get_Mes_Complete_Qty("999", "DC7PO", out qty, out msg));
         }
 
@@ -327,6 +330,24 @@ namespace MesClient.Tests
             Assert.False(new K3_MES_Class().Get_MES_Amount_Output("100003", 13, out dt, out msg));
             Assert.Equal("传入的月份数字:13非法。", msg);
             Assert.False(new K3_MES_Class().Get_MES_Amount_Output("100003", 0, out dt, out msg));
+        }
+
+        [Fact]
+        public void Check_MiBootQR_CalledAloneReadsTheMesDatabase()
+        {
+            // a fresh process that made no LogClass, LANBETECClass or K3_MES_Class, as station software calls it
+            ProcessStartInfo start = new ProcessStartInfo("mono", "MesServiceExample.exe Check_MiBootQR SetValue DC7QR1")
+            {
+                WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory,
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            };
+            using (Process p = Process.Start(start))
+            {
+                string output = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                Assert.Equal("Return: True\noErrMessage: \n", output);
+            }
         }
 
         [Fact]

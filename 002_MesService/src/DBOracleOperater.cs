@@ -68,12 +68,24 @@ namespace MesService
 
         public DataTable SelectDataBase(string sql)
         {
+            return SelectDataBase(sql, new Hashtable());
+        }
+
+        /// <summary>
+        /// 带参数查询, _InputParams 为参数名(:名称)及值
+        /// </summary>
+        public DataTable SelectDataBase(string sql, Hashtable _InputParams)
+        {
             lock (_lock)
             {
                 DataSet DS = new DataSet();
                 using (OracleCommand cmd = GetCommand(sql))
                 using (OracleDataAdapter dataAdapter = new OracleDataAdapter(cmd))
                 {
+                    foreach (DictionaryEntry de in _InputParams)
+                    {
+                        cmd.Parameters.AddWithValue(de.Key + "", de.Value);
+                    }
                     dataAdapter.Fill(DS);
                 }
                 return DS.Tables[0];

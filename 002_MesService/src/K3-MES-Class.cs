@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Data;
 using System.Data.OracleClient;
 
@@ -129,12 +130,28 @@ namespace MesService
             // The out value starts at zero, so a failed conn still returns 0.
             _Complete_Qty = 0;
 
-            //连接数据库
-            if (!conn(_plant, out oErrMessage))
+            try
             {
+                //连接数据库
+                if (!conn(_plant, out oErrMessage))
+                {
+                    return false;
+                }
+
+                string sql = "SELECT NVL(SUM(T.COMPLETE_INFO_QTY),0) "
+                           + " FROM MES_SCHEME_RESULT T "
+                           + "  LEFT JOIN mes_dep_task_info T2 ON T2.TASK_NO=T.TASK_NO "
+                           + "  WHERE T2.CUSTOMER_PO=:CUSTOMER_PO";
+                Hashtable _InputParams = new Hashtable();
+                _InputParams.Add(":CUSTOMER_PO", _po);
+
+                _Complete_Qty = Convert.ToInt32(db.SelectDataBase(sql, _InputParams).Rows[0][0]);
+            }
+            catch (Exception ex)
+            {
+                oErrMessage = "错误信息：" + ex.Message;
                 return false;
             }
-
 
             return true;
         }
@@ -146,7 +163,7 @@ namespace MesService
     /// </summary>
     class OracleConnManager
     {
-        public static string M_ConnStr = "";
+        public static string M_ConnStr = Properties.Settings.Default.MES_ConnStr;
         public static OracleConnection Conn = null;
         public static OracleTransaction transaction = null;
 

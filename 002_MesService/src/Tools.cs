@@ -117,12 +117,12 @@ namespace MesService
                         string[] strs2 = _instr.Split(new string[] { _instr.Contains("[-]") ? "[-]" : "," }, StringSplitOptions.None);
                         if (_instr.StartsWith("PrintBarCode2"))
                         {
-                            // PrintBarCode2,<sn>,<qty>: the quantity is the third comma field.
+                            // PrintBarCode2,<sn>,<qty>: the quantity is the third field.
                             PrintQty = Convert.ToInt32(strs2[2]);
                         }
                         else if (_instr.StartsWith("PrintBarCode3"))
                         {
-                            // PrintBarCode3 input carries the quantity as the fifth comma field.
+                            // PrintBarCode3 input carries the quantity as the fifth field.
                             PrintQty = Convert.ToInt32(strs2[4]);
                         }
 
