@@ -68,34 +68,17 @@ namespace MesClient.Tests
 
         static string Scalar(string sql) { return Log.GetColumnObject(sql, K) + ""; }
 
-        /// <summary>Runs f on an STA thread; a timer there closes the message boxes it shows (their texts in boxes)
-        /// and hands any other dialog to drive.</summary>
+        /// <summary>Runs f in StaWindows, closing the message boxes it shows (their texts in boxes) and handing any
+        /// other dialog to drive.</summary>
         static T OnSta<T>(Func<T> f, List<string> boxes, Action<Form> drive = null)
         {
             T result = default(T);
-            Exception err = null;
-            Thread t = new Thread(() =>
+            StaWindows.Run(() => null, _ => result = f(), d =>
             {
-                using (System.Windows.Forms.Timer w = new System.Windows.Forms.Timer { Interval = 100 })
-                {
-                    bool driving = false;
-                    w.Tick += (s, e) =>
-                    {
-                        foreach (Form d in Application.OpenForms.Cast<Form>().Where(x => x.Visible && !x.InvokeRequired).ToArray())
-                        {
-                            FieldInfo text = d.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                            if (text != null) { boxes.Add(text.GetValue(d) + ""); d.DialogResult = DialogResult.OK; }
-                            else if (!driving && drive != null) { driving = true; d.BeginInvoke(new Action(() => { drive(d); driving = false; })); }
-                        }
-                    };
-                    w.Start();
-                    try { result = f(); } catch (Exception e) { err = e; }
-                }
+                string text = StaWindows.BoxText(d);
+                if (text != null) { boxes.Add(text); d.DialogResult = DialogResult.OK; }
+                else if (drive != null) d.BeginInvoke(new Action(() => drive(d)));
             });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            Assert.True(t.Join(60000), "timed out");
-            if (err != null) throw new Exception(err.ToString());
             return result;
         }
 
@@ -280,13 +263,14 @@ namespace MesClient.Tests
             Assert.Equal("0[电池条码：BAT000005已经存在", pass("DC7PSN6", "BAT000005"));
             var boxes = new List<string>();
             // the scan dialog: a battery code of the wrong length first, then a good one, each with Enter
-            string[] typed = { "BAT05", "BAT000006" };
-            int n = 0;
             string r = OnSta(() => c.StepPassForTest("DC7PSN6", "LXZZJGDC7", "DC7M", "10010402", "LX60", "PASS", "DC7U1"), boxes, d =>
             {
                 TextBox tb = d.Controls.OfType<TextBox>().First();
-                tb.Text = typed[Math.Min(n++, 1)];
-                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tb, new object[] { new KeyEventArgs(Keys.Return) });
+                foreach (string typed in new[] { "BAT05", "BAT000006" })
+                {
+                    tb.Text = typed;
+                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tb, new object[] { new KeyEventArgs(Keys.Return) });
+                }
             });
             Assert.Equal("1", r);
             Assert.Equal(new[] { "不符合电池条码长度规则，请确认" }, boxes);

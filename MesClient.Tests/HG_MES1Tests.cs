@@ -14,8 +14,8 @@ using Timer = System.Windows.Forms.Timer;
 namespace MesClient.Tests
 {
     /// <summary>
-    /// HG_MES1's window jobs through Form1's own handlers (STA thread, Xvfb); a timer answers their dialogs:
-    /// unlock_form (User/PW), choose_form (row whose first column is Pick) and message boxes (Yes), noted in Seen.
+    /// HG_MES1's window jobs through Form1's own handlers (StaWindows); their dialogs are answered: unlock_form
+    /// (User/PW), choose_form (row whose first column is Pick) and message boxes (Yes), noted in Seen.
     /// </summary>
     public class HG_MES1Tests
     {
@@ -70,74 +70,58 @@ namespace MesClient.Tests
 
         static void Click(Form1 f, string button) { Call(f, button + "_Click", f, EventArgs.Empty); }
 
-        void Answer(object sender, EventArgs e)
+        void Answer(Form d)
         {
-            foreach (Form d in Application.OpenForms.Cast<Form>().ToArray())
+            if (d is unlock_form u)
             {
-                string text = d.GetType().GetField("msgbox_text", NP)?.GetValue(d) as string;
-                if (!d.Visible || d.InvokeRequired && text != "设置OK!") continue; // button9 says so from a thread of its own
-                if (d is unlock_form u)
+                u.textBox_UserID.Text = User;
+                u.textBox_PW.Text = PW;
+                u.DialogResult = DialogResult.Yes;
+            }
+            else if (d is choose_form)
+            {
+                DataGridView g = (DataGridView)d.Controls["dataGridView1"];
+                List<string> keys = ((DataTable)g.DataSource).Rows.Cast<DataRow>().Select(r => r[0] + "").ToList();
+                Seen.Add("rows:" + string.Join(",", keys));
+                if (keys.Contains(Pick))
                 {
-                    u.textBox_UserID.Text = User;
-                    u.textBox_PW.Text = PW;
-                    u.DialogResult = DialogResult.Yes;
+                    g.CurrentCell = g.Rows[keys.IndexOf(Pick)].Cells[0];
+                    ((Button)d.Controls["button1"]).PerformClick();
                 }
-                else if (d is choose_form)
-                {
-                    DataGridView g = (DataGridView)d.Controls["dataGridView1"];
-                    List<string> keys = ((DataTable)g.DataSource).Rows.Cast<DataRow>().Select(r => r[0] + "").ToList();
-                    Seen.Add("rows:" + string.Join(",", keys));
-                    if (keys.Contains(Pick))
-                    {
-                        g.CurrentCell = g.Rows[keys.IndexOf(Pick)].Cells[0];
-                        ((Button)d.Controls["button1"]).PerformClick();
-                    }
-                    else d.DialogResult = DialogResult.Cancel;
-                }
-                else if (text != null)
-                {
-                    Seen.Add(text);
-                    d.Invoke((Action)(() => d.DialogResult = DialogResult.Yes));
-                }
+                else d.DialogResult = DialogResult.Cancel;
+            }
+            else if (StaWindows.BoxText(d) != null)
+            {
+                Seen.Add(StaWindows.BoxText(d));
+                d.DialogResult = DialogResult.Yes;
             }
         }
 
         /// <summary>
-        /// Runs body with a shown Form1 on an STA thread, station HGT-RES1; its timers and its listener are stopped
-        /// so that station calls of other tests reach the HG_MES1 they started.
+        /// Runs body with a shown Form1, station HGT-RES1; its timers and its listener are stopped so that station calls
+        /// of other tests reach the HG_MES1 they started.
         /// </summary>
         void Run(Action<Form1> body)
         {
-            Exception err = null;
             HGUserInfo ini = new HGUserInfo();
             string res = ini.getInfo("CheckRoutePassed", "ResCode");
             ini.setInfo("CheckRoutePassed", "ResCode", "HGT-RES1");
-            Thread t = new Thread(() =>
+            try
             {
-                try
+                StaWindows.Run(() =>
                 {
-                    using (Timer w = new Timer { Interval = 100 })
-                    using (Form1 f = new Form1())
-                    {
-                        System.Net.Sockets.TcpListener l = Get<System.Net.Sockets.TcpListener>(f, "_TcpListener");
-                        for (int i = 0; i < 20 && !l.Server.IsBound; i++) Thread.Sleep(50);
-                        l.Stop();
-                        Get<Timer>(f, "timer_Log").Enabled = false;
-                        Get<Timer>(f, "timer3").Enabled = false;
-                        w.Tick += Answer;
-                        w.Start();
-                        f.Show();
-                        body(f);
-                    }
-                }
-                catch (Exception e) { err = e; }
-            });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            bool done = t.Join(120000);
-            ini.setInfo("CheckRoutePassed", "ResCode", res);
-            Assert.True(done, "timed out");
-            if (err != null) throw new Exception(err.ToString());
+                    Form1 f = new Form1();
+                    // its listener binds the port unless a running HG_MES1 holds it
+                    System.Net.Sockets.TcpListener l = Get<System.Net.Sockets.TcpListener>(f, "_TcpListener");
+                    Assert.True(StaWindows.WaitUntil(() => l.Server.IsBound || HgMes1Fixture.Listening()), "Form1 did not listen");
+                    l.Stop();
+                    Get<Timer>(f, "timer_Log").Enabled = false;
+                    Get<Timer>(f, "timer3").Enabled = false;
+                    f.Show();
+                    return f;
+                }, f => body((Form1)f), Answer);
+            }
+            finally { ini.setInfo("CheckRoutePassed", "ResCode", res); }
         }
 
         static bool Unlock(Form1 f, string user, string pw, string module, out string msg)
@@ -268,8 +252,7 @@ namespace MesClient.Tests
             Run(f =>
             {
                 Call(f, "timer_Log_Tick", f, EventArgs.Empty);
-                for (int i = 0; i < 100 && Get<bool>(f, "log_ing"); i++) Thread.Sleep(100);
-                Assert.False(Get<bool>(f, "log_ing"));
+                Assert.True(StaWindows.WaitUntil(() => !Get<bool>(f, "log_ing")), "log transfer did not end");
                 Assert.Equal("HGT-LINEPROC", Text(f, "textBox3"));
                 Assert.Equal(up, Text(f, "textBox_文件转移路径"));
                 string log = Text(f, "textBox6");
@@ -334,10 +317,10 @@ namespace MesClient.Tests
                 Assert.Equal("rows:HGT-MO3", Seen.Last());
                 Assert.Equal("HGT-QC1/3", Text(f, "textBox_PC_NO") + "/" + Text(f, "textBox_PC_QTY2"));
                 Click(f, "button9");
-                Assert.Equal("当前采集批次未完成！确定要创建新批吗？", Seen.Last());
+                // button9 says 设置OK! from a thread of its own
+                Assert.True(StaWindows.WaitUntil(() => Seen.Contains("设置OK!")), "设置OK! was not shown");
+                Assert.Equal(new[] { "当前采集批次未完成！确定要创建新批吗？", "设置OK!" }, Seen.Skip(Seen.Count - 2));
                 Assert.Equal("/0", Text(f, "textBox_PC_NO") + "/" + Text(f, "textBox_PC_QTY2"));
-                for (int i = 0; i < 100 && !Seen.Contains("设置OK!"); i++) { Application.DoEvents(); Thread.Sleep(50); }
-                Assert.Contains("设置OK!", Seen);
                 SetText(f, "textBox_PC_PL", "5O");
                 Click(f, "button_JS2");
                 Assert.Equal("输入的批量数不是合法数字!", Seen.Last());

@@ -41,43 +41,26 @@ namespace MesClient.Tests
             return File.Exists(Lab + ".prn") ? File.ReadAllText(Lab + ".prn").Replace("\r", "") : "";
         }
 
-        /// <summary>Runs body on an STA thread with a shown Form1 (timer_Log stopped, timer3 running); a timer closes
-        /// the message boxes it opens. Returns their texts.</summary>
+        /// <summary>Runs body with a shown Form1 (StaWindows; timer_Log stopped, timer3 running), closing the message
+        /// boxes it opens. Returns their texts.</summary>
         static string InForm1(Action<Form1> body)
         {
             string shown = "";
-            Exception err = null;
-            Thread t = new Thread(() =>
+            StaWindows.Run(() =>
             {
-                try
-                {
-                    using (System.Windows.Forms.Timer w = new System.Windows.Forms.Timer { Interval = 100 })
-                    using (Form1 f = new Form1())
-                    {
-                        ((System.Windows.Forms.Timer)Member(f, "timer_Log")).Enabled = false;
-                        System.Windows.Forms.Timer timer3 = (System.Windows.Forms.Timer)Member(f, "timer3");
-                        w.Tick += (s, e) =>
-                        {
-                            foreach (Form d in Application.OpenForms.Cast<Form>().Where(d => d != f && d.Visible).ToArray())
-                            {
-                                shown += "[" + d.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d) + "]";
-                                d.DialogResult = DialogResult.OK;
-                            }
-                        };
-                        f.Show();
-                        // Mono ties a timer to its thread's message queue, which this thread has only once a window is shown
-                        timer3.Enabled = false;
-                        timer3.Enabled = true;
-                        w.Start();
-                        body(f);
-                    }
-                }
-                catch (Exception e) { err = e; }
+                Form1 f = new Form1();
+                ((System.Windows.Forms.Timer)Member(f, "timer_Log")).Enabled = false;
+                System.Windows.Forms.Timer timer3 = (System.Windows.Forms.Timer)Member(f, "timer3");
+                f.Show();
+                // Mono ties a timer to its thread's message queue, which this thread has only once a window is shown
+                timer3.Enabled = false;
+                timer3.Enabled = true;
+                return f;
+            }, f => body((Form1)f), d =>
+            {
+                shown += "[" + StaWindows.BoxText(d) + "]";
+                d.DialogResult = DialogResult.OK;
             });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            Assert.True(t.Join(60000), "timed out");
-            if (err != null) throw new Exception(err.ToString());
             return shown;
         }
 
@@ -109,11 +92,7 @@ namespace MesClient.Tests
                 ((TextBox)Member(f, "textBox_PC_NO")).Text = "PT5-PC01";
                 ((TextBox)Member(f, "textBox_PC_QTY2")).Text = "3";
                 Click(f, "button5");
-                for (int i = 0; i < 100 && !File.Exists(prn); i++)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(50);
-                }
+                Assert.True(StaWindows.WaitUntil(() => File.Exists(prn)), "timer3 did not print");
             });
             Assert.Equal("QTY=1\nPCH=PT5-PC01\nQTY=3\n", File.ReadAllText(prn).Replace("\r", ""));
         }

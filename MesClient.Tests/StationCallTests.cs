@@ -45,6 +45,13 @@ namespace MesClient.Tests
 
         public static bool Running() { return Pids().Length > 0; }
 
+        // Whether something listens on HG_MES1's port.
+        public static bool Listening()
+        {
+            string port = ":" + MESSendMessage.Port.ToString("X4") + " ";
+            return File.ReadAllLines("/proc/net/tcp").Any(l => l.Contains(port) && l.Contains(" 0A "));
+        }
+
         public static void Kill()
         {
             foreach (int pid in Pids())
@@ -61,8 +68,7 @@ namespace MesClient.Tests
                 catch (Exception) { }
             }
             // a killed process's other threads may still hold its sockets: wait until nothing listens on the port
-            string port = ":" + MESSendMessage.Port.ToString("X4") + " ";
-            for (int i = 0; i < 50 && File.ReadAllLines("/proc/net/tcp").Any(l => l.Contains(port) && l.Contains(" 0A ")); i++)
+            for (int i = 0; i < 50 && Listening(); i++)
             {
                 System.Threading.Thread.Sleep(100);
             }

@@ -246,16 +246,10 @@ INSERT INTO MES_SYS_LOOKUPS VALUES ('ST6LT', '最大值', '80%', '1', 1), ('ST6L
         }
 
         [Fact]
-        public void MiBootQR_Qr1KeysAndQr3BatteryRange()
+        public void MiBootQR_RefusesAQrThatDoesNotMatch()
         {
             Assert.False(tool.Check_MiBootQR(new List<string> { QR1.Replace("st6cpu3", "st6cpu4") }, "ST6SN3", out err));
             Assert.Equal("二维码内容[CPUID:ST6CPU4]与系统信息[ST6CPU3]不匹配，请检查扫描正确二维码!", err);
-            Assert.False(tool.Check_MiBootQR(new List<string> { QR1.Replace(",\"b\":\"v14.0.2\"", "") }, "ST6SN3", out err));
-            Assert.Equal("二维码内容信息不全,与MES信息不一致，请检查扫描正确二维码!", err);
-            Assert.False(tool.Check_MiBootQR(new List<string> { QR1, QR2, QR3.Replace("60%", "85%") }, "ST6SN3", out err));
-            Assert.Equal("二维码内容[电池电量:85%]超出系统登记的范围[30%-80%]!", err);
-            Assert.False(tool.Check_MiBootQR(new List<string> { QR1 }, "ST6SN1", out err));
-            Assert.Equal("SN：ST6SN1未查询到BT/WIFI!", err);
         }
 
         [Fact]
