@@ -22,7 +22,7 @@ namespace MesClient.Tests
     {
         const string K = "DB_KEY_PLACEHOLDER";
         const string Line = "ASSY-[DC7线[LXZZJGDC7]", S60 = "ASSY-IMEI[电池[LX60]", S70 = "ASSY-IMEI[DC7映像下载[LX70]", Station = "ASSY-[DC7工站1[DC7ST1]";
-        const string QR1 = "{\"c\":\"DC7QR1\",\"k\":\"CPU1\",\"l\":\"0x1A2B\",\"h\":\"AA:BB:CC:DD:EE:01\",\"i\":\"aa:bb:cc:dd:ee:02\",\"d\":\"DC7OSN1\",\"b\":\"V12.0.2\"}";
+        const string QR1 = "{\"c\":\"DC7QR1\",\"k\":\"CPU1\",\"l\":\"0x002051080055ADC64800CDAB33F51100\",\"h\":\"AA:BB:CC:DD:EE:01\",\"i\":\"aa:bb:cc:dd:ee:02\",\"d\":\"DC7OSN1\",\"b\":\"V12.0.2\"}";
         static readonly LogClass Log;
 
         static DirectClassTests()
@@ -40,6 +40,7 @@ namespace MesClient.Tests
                 "INSERT INTO MES_PROC_TASK_INFO (TASK_NO, PROC_NO, PROC_ORDER) VALUES ('DC7-T1', 'DC7-ASM', 1), ('DC7-T1', 'DC7-LH', 2), ('DC7-T1', 'DC7-PK', 3), ('DC7-T1', 'LX55', 4), ('DC7-T1', 'LX60', 5), ('DC7-T1', 'LX70', 6)",
                 "INSERT INTO MES_BOARD_WORK_REC (TASK_NO, PROC_NO, CLASS_NO, BOARD_BARCODE, BOARD_ITEM, IS_ENABLE, CREATE_DATE) VALUES ('DC7-T1', 'DC7-ASM', 'A', 'DC7SN1', 'DC7-ITEM', 1, SYSDATE), ('DC7-T1', 'DC7-PK', 'A', 'DC7SN3', 'DC7-ITEM', 1, SYSDATE), ('DC7-T1', 'D5XM-P-TR', 'A', 'DC7QR1', 'DC7-QITEM', 1, SYSDATE)",
                 "INSERT INTO MES_BOARD_WORK_REC (TASK_NO, PROC_NO, CLASS_NO, BOARD_BARCODE, BOARD_ITEM, IS_ENABLE, CREATE_DATE) SELECT 'DC7-T1', 'LX55', 'A', SN, 'DC7-ITEM', 1, SYSDATE FROM (SELECT 'DC7PSN1' SN FROM DUAL UNION SELECT 'DC7PSN2' FROM DUAL UNION SELECT 'DC7PSN4' FROM DUAL UNION SELECT 'DC7PSN5' FROM DUAL UNION SELECT 'DC7PSN6' FROM DUAL) t",
+                "INSERT INTO MES_BOARD_WORK_REC (TASK_NO, PROC_NO, CLASS_NO, BOARD_BARCODE, BOARD_ITEM, IS_ENABLE, CREATE_DATE) VALUES ('DC7-T1', 'LX70', 'A', 'DC7PSN7', 'DC7-ITEM', 1, SYSDATE)",
                 "INSERT INTO MES_ODM_VERSION (ID, PROGRAM, VERSION_NO, FILE_NAME, FILE_BYTE, CREATE_DATE) VALUES ('DC7V1', 'DC7PROG', '1.1', 'DC7PROG.zip', 'PK-DC7-1.1', SYSDATE)",
                 "INSERT INTO MES_XM_FILE_DATE (PROC_NO, MODEL, FILE_NAME, FILE_LASTDATE, FLAG) VALUES ('DC7-LH', 'DC7M', 'SOP-DC7.pdf', '2024-05-06 07:08:09', '1')",
                 "INSERT INTO MES_PRD_BARCODELIST (BACODE, L002) VALUES ('DC7SN1', 'DC7M')",
@@ -51,14 +52,14 @@ namespace MesClient.Tests
                 "INSERT INTO MES_MODEL_INFO (MODEL, CASE_NO, ITEM04) VALUES ('DC7M', 'DC7CASE', 'Y'), ('DC7N', 'DC7CASE2', 'N')",
                 "INSERT INTO MES_MODEL_PROJECTNUM_INFO (PROJECTNUM, DESCRIPTION, STATUS, WIFI, ISSMART, ISNEEDMEID) VALUES ('DC7CASE', 'DC7手机', '量产', 'Y', 'Y', 'N')",
                 "INSERT INTO MES_ITEMS (ITEM_NO, CUSTOMER_ITEM_NO, ZZBUILD_NUMBER) VALUES ('DC7-ITEM', 'DC7-CUST', NULL), ('DC7-QITEM', NULL, 'V12.0.1,V12.0.2')",
-                "INSERT INTO MES_MODEL_IMEI (MODEL, IMEI1, IMEI2, MEID, MAC, WIFI, NETCODE, FLAG, FLAG2, PSN) VALUES ('DC7M', 'DC7IMEI01', 'DC7IMEI02', 'DC7MEID1', 'DC7MAC1', 'DC7WIFI1', 'DC7NET1', 0, 1, NULL), ('DC7M', 'DC7IMEI11', 'DC7IMEI12', 'DC7MEID2', 'DC7MAC2', 'DC7WIFI2', 'DC7NET2', 0, 1, NULL), ('DC7M', 'DC7IMEI31', 'DC7IMEI32', NULL, NULL, NULL, NULL, 0, 0, NULL), ('DC7M', 'DC7IMEI41', 'DC7IMEI42', NULL, NULL, NULL, NULL, 1, 1, 'DC7PSN4'), ('DC7M', 'DC7IMEI51', 'DC7IMEI52', NULL, NULL, NULL, NULL, 0, 1, NULL), ('DC7Q', '867245033120923', '', '', NULL, NULL, NULL, 1, 1, 'DC7QR1')",
+                "INSERT INTO MES_MODEL_IMEI (MODEL, IMEI1, IMEI2, MEID, MAC, WIFI, NETCODE, FLAG, FLAG2, PSN) VALUES ('DC7M', 'DC7IMEI01', 'DC7IMEI02', 'DC7MEID1', 'DC7MAC1', 'DC7WIFI1', 'DC7NET1', 0, 1, NULL), ('DC7M', 'DC7IMEI11', 'DC7IMEI12', 'DC7MEID2', 'DC7MAC2', 'DC7WIFI2', 'DC7NET2', 0, 1, NULL), ('DC7M', 'DC7IMEI31', 'DC7IMEI32', NULL, NULL, NULL, NULL, 0, 0, NULL), ('DC7M', 'DC7IMEI41', 'DC7IMEI42', NULL, NULL, NULL, NULL, 1, 1, 'DC7PSN4'), ('DC7M', 'DC7IMEI51', 'DC7IMEI52', NULL, NULL, NULL, NULL, 0, 1, NULL), ('DC7M', 'DC7IMEI71', 'DC7IMEI72', NULL, NULL, NULL, NULL, 1, 1, 'DC7PSN7'), ('DC7Q', '867245033120923', '', '', NULL, NULL, NULL, 1, 1, 'DC7QR1')",
                 "INSERT INTO MES_VALIDATION (VA001, VA002) VALUES ('DC7-ITEM', 'BAT******')",
                 "INSERT INTO MES_SYS_LOOKUP_TYPES (LOOKUP_TYPE_ID, LOOKUP_TYPE_CODE) SELECT 'DC7LT', 'LANBETEC_Dianliu_DianChi' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM MES_SYS_LOOKUP_TYPES WHERE LOOKUP_TYPE_CODE = 'LANBETEC_Dianliu_DianChi')",
                 "INSERT INTO MES_SYS_LOOKUPS (LOOKUP_TYPE_ID, LOOKUP_NAME, INSIDE_CODE, ISABLE) SELECT LOOKUP_TYPE_ID, 'DC7M', 'LX60', '1' FROM MES_SYS_LOOKUP_TYPES WHERE LOOKUP_TYPE_CODE = 'LANBETEC_Dianliu_DianChi'",
-                "INSERT INTO MES_SCHEME_RESULT (TASK_NO, BOARD_SIDE, SCHEME_QTY, COMPLETE_INFO_QTY, PLAN_BEGIN_TIME, PLAN_FINISH_TIME) VALUES ('DC7-T1', 'T', 100, 60, '2015-03-01', '2015-03-10')",
+                "INSERT INTO MES_SCHEME_RESULT (TASK_NO, BOARD_SIDE, SCHEME_QTY, COMPLETE_INFO_QTY, PLAN_BEGIN_TIME, PLAN_FINISH_TIME) VALUES ('DC7-T1', 'T', 100, 60, '" + DateTime.Now.Year + "-03-01', '" + DateTime.Now.Year + "-03-31 08:00:00')",
                 "INSERT INTO MES_MODEL_BT_WIFI (PSN, MODEL, BT, WIFI) VALUES ('DC7QR1', 'DC7Q', 'AABBCCDDEE01', 'AABBCCDDEE02')",
                 "INSERT INTO MES_MODEL_OSN (PSN, OSN) VALUES ('DC7QR1', 'DC7OSN1')",
-                "INSERT INTO MES_XM_IMEISIGNATURE_PARM (PSN, ENABLED, CPUID, EMMCID) VALUES ('DC7QR1', 'Y', 'CPU1', NULL), ('DC7QR1', 'Y', NULL, '1A2B')");
+                "INSERT INTO MES_XM_IMEISIGNATURE_PARM (PSN, ENABLED, CPUID, EMMCID) VALUES ('DC7QR1', 'Y', 'CPU1', NULL), ('DC7QR1', 'Y', NULL, '002051080055ADC64800CDAB33F51100')");
         }
 
         static void Sql(params string[] sqls)
@@ -239,6 +240,9 @@ namespace MesClient.Tests
             Assert.Contains("过站记录未失效", Out(c, "GetMacBySnForBelmeza", "DC7PSN4", "DC7SSN4", "DC7IMEI51", "DC7M", "DC7U1")[2]);
             Assert.Equal("1", c.StepPassForTest("DC7PSN4", "LXZZJGDC7", "DC7M", "10010402", "LX70", "PASS", "DC7U1"));
             Assert.Equal("0[工序:LX99不在工单:DC7-T1的工艺路线上!", c.StepPassForTest("DC7PSN4", "LXZZJGDC7", "DC7M", "10010402", "LX99", "PASS", "DC7U1"));
+            // a refused LX70 pass stays refused, and its IMEI is not passed
+            Assert.Equal(new[] { "False", "True", "产品SN:DC7PSN7未通过上一工序:LX60!" }, Out(c, "StepPassForTest", "DC7PSN7", Line, "DC7M", S70, Station, "PASS", "DC7U1"));
+            Assert.Equal("0", Scalar("SELECT COUNT(*) FROM MES_ASTTV WHERE TV006='DC7PSN7'"));
         }
 
         [Fact]
@@ -297,6 +301,10 @@ namespace MesClient.Tests
             int qty;
             Assert.True(k3.Get_MES_Amount_Output("100003", 3, out dt, out msg), msg);
             Assert.Contains("DC7PO|DC7-T1|DC7-ITEM|T||100|60", dt.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
+            Assert.StartsWith("<user_100003>@", Scalar("SELECT CURRENT_USER FROM DUAL"));
+            Assert.True(k3.Get_MES_Amount_Output("100004", 4, out dt, out msg), msg);
+            Assert.DoesNotContain(dt.Rows.Cast<DataRow>(), r => r["TASK_NO"] + "" == "DC7-T1");
+            Assert.StartsWith("<user_100004>@", Scalar("SELECT CURRENT_USER FROM DUAL"));
             Assert.False(k3.Get_MES_Amount_Output("999", 3, out dt, out msg));
             Assert.Equal("当前事业部ID：999未配置！", msg);
             Assert.True(k3.Get_Mes_Complete_Qty("1701596", "DC7PO", out qty, out msg), msg);
@@ -304,6 +312,7 @@ namespace MesClient.Tests
             Assert.True(k3.Get_Mes_Complete_Qty("1701596", "DC7PO-NONE", out qty, out msg), msg);
             Assert.Equal(0, qty);
             Assert.False(k3.Get_Mes_Complete_Qty("999", "DC7PO", out qty, out msg));
+            new LogClass(); // the MES login again for the tests after this one
         }
 
         [Fact]
@@ -344,6 +353,7 @@ namespace MesClient.Tests
             Assert.True(c.SetValue("DC7QR1", out msg), msg);
             Assert.True(c.Check_QR1("DC7QR1", QR1, out msg), msg);
             Assert.True(c.Check_QR2("DC7QR1", "{\"m\":\"19\",\"status\":\"S\"}", out msg), msg);
+            Assert.True(c.Check_QR2("DC7QR1", "QR2:{\"m\":\"19\",\"status\":\"S\"}", out msg), msg);
             Assert.False(c.Check_QR2("DC7QR1", "{\"m\":\"19\",\"status\":\"F\"}", out msg));
             Assert.Equal("当前扫码产品为不合格!", msg);
             Assert.True(c.Check_QR3("DC7QR1", "{\"a\":\"x\",e:867245033120923,n:55.0%,o:0,p:0,z}", out msg), msg);
@@ -359,13 +369,13 @@ namespace MesClient.Tests
             Assert.False(c.Check_QR1("DC7QR1", "c:DC7QR1", out msg));
             Assert.False(c.Check_QR1("DC7QR1", QR1.Replace("AA:BB:CC:DD:EE:01", "AA:BB:CC:DD:EE:09"), out msg));
             Assert.StartsWith("二维码内容[BT:AABBCCDDEE09]", msg);
-            Assert.False(c.Check_QR1("DC7QR1", QR1.Replace("0x1A2B", "0xZZ"), out msg));
+            Assert.False(c.Check_QR1("DC7QR1", QR1.Replace("0x0020", "0xZZ"), out msg));
             Assert.Contains("不是有效的16进制数据", msg);
             Assert.False(c.Check_QR1("DC7QR1", QR1.Replace("V12.0.2", "V13"), out msg));
             Assert.StartsWith("二维码内容[MIUI版本:V13]", msg);
             Assert.False(c.Check_QR1("DC7QR1", QR1.Replace(",\"d\":\"DC7OSN1\"", ""), out msg));
             Assert.StartsWith("二维码内容信息不全", msg);
-            Assert.True(c.Check_QR1("DC7QR1", QR1.Replace("0x1A2B", "00001a2b"), out msg), msg);
+            Assert.True(c.Check_QR1("DC7QR1", QR1.Replace("0x002051080055ADC64800CDAB33F51100", "2051080055adc64800cdab33f51100"), out msg), msg);
         }
 
         [Fact]

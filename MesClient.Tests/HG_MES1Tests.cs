@@ -142,7 +142,7 @@ namespace MesClient.Tests
             File.WriteAllText(dir + "HGT_b.bin", "B1");
             File.Delete(ftpFile);
             Sql("DELETE FROM MES_XM_FILE_DATE2 WHERE PROC_NO='HGT-PROC'",
-                "INSERT INTO MES_XM_FILE_DATE2 (ID, PROC_NO, MODEL, FLAG, FILE_NAME) VALUES ('HGT-OLD', 'HGT-PROC', 'HGT-MODEL', 'HGT-ITEM', 'old.bin')");
+                "INSERT INTO MES_XM_FILE_DATE2 (ID, PROC_NO, MODEL, FLAG, FILE_NAME, FTP_URL) VALUES ('HGT-OLD', 'HGT-PROC', 'HGT-MODEL', 'HGT-ITEM', 'old.bin', NULL), ('HGT-B', 'HGT-PROC', 'HGT-MODEL', 'HGT-ITEM', 'HGT_b.bin', 'ftp://old/HGT_b.bin')");
             Run(f =>
             {
                 DataGridView g = Get<DataGridView>(f, "dataGridView2");
@@ -157,7 +157,7 @@ namespace MesClient.Tests
             });
             Assert.Equal("A1", File.ReadAllText(ftpFile));
             DataTable t = Log.SelectDataBase("SELECT FILE_NAME, FTP_URL FROM MES_XM_FILE_DATE2 WHERE PROC_NO='HGT-PROC' ORDER BY FILE_NAME", K);
-            Assert.Equal("HGT_a.bin ftp://127.0.0.1:2121/HG_MES1/BrateLix/CL0015/HGT-PROC/HGT-ITEM/HGT_a.bin,HGT_b.bin ", string.Join(",", t.Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1])));
+            Assert.Equal("HGT_a.bin ftp://127.0.0.1:2121/HG_MES1/BrateLix/CL0015/HGT-PROC/HGT-ITEM/HGT_a.bin,HGT_b.bin ftp://old/HGT_b.bin", string.Join(",", t.Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1])));
         }
 
         [Fact]

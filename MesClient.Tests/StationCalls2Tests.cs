@@ -242,13 +242,13 @@ INSERT INTO MES_SYS_LOOKUPS VALUES ('ST6LT', '最大值', '80%', '1', 1), ('ST6L
         [Fact]
         public void MiBootQR_PassesOnTheSnsData()
         {
-            Assert.True(tool.Check_MiBootQR(new List<string> { QR1, QR2, QR3 }, "ST6SN3", out err), err);
+            Assert.True(tool.Check_MiBootQR(new[] { QR1, QR2, QR3 }, "ST6SN3", out err), err);
         }
 
         [Fact]
         public void MiBootQR_RefusesAQrThatDoesNotMatch()
         {
-            Assert.False(tool.Check_MiBootQR(new List<string> { QR1.Replace("st6cpu3", "st6cpu4") }, "ST6SN3", out err));
+            Assert.False(tool.Check_MiBootQR(new[] { QR1.Replace("st6cpu3", "st6cpu4") }, "ST6SN3", out err));
             Assert.Equal("二维码内容[CPUID:ST6CPU4]与系统信息[ST6CPU3]不匹配，请检查扫描正确二维码!", err);
         }
 

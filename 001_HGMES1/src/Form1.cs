@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Data;
 using System.Threading;
 using System.Windows.Forms;
@@ -33,6 +34,12 @@ namespace HG_MES1
                 FileStream _FileStream = null;
                 try
                 {
+                    //未变更的文件沿用原来的FTP地址
+                    Hashtable _FileKeys = new Hashtable();
+                    _FileKeys.Add(":PROC_NO", textBox3.Text);
+                    _FileKeys.Add(":MODEL", textBox4.Text);
+                    _FileKeys.Add(":FLAG", textBox5.Text);
+                    DataTable _OldFiles = LogClass.SelectDataBase("SELECT T.FILE_NAME, T.FTP_URL FROM MES_XM_FILE_DATE2 T WHERE T.PROC_NO=:PROC_NO AND T.MODEL=:MODEL AND T.Flag=:FLAG", _FileKeys, "DB_KEY_PLACEHOLDER");
                     string sql = "DELETE FROM MES_XM_FILE_DATE2 T WHERE T.PROC_NO='" + textBox3.Text.Replace("'", "''") + "' AND T.MODEL='" + textBox4.Text.Replace("'", "''") + "' AND T.Flag='" + textBox5.Text.Replace("'", "''") + "'";
                     int result2 = LogClass.ExcuteSQL(sql, "DB_KEY_PLACEHOLDER");
 
@@ -67,9 +74,17 @@ namespace HG_MES1
                                 return;
                             }
                         }
+                        else
+                        {
+                            foreach (DataRow _OldFile in _OldFiles.Rows)
+                            {
+                                if (_OldFile["FILE_NAME"] + "" == file_name) fpath = _OldFile["FTP_URL"] + "";
+                            }
+                        }
 
                         if (result3)
                         {
+                            if (_FileStream != null) _FileStream.Close();
                             _FileStream = new FileStream(p_url1, FileMode.Open, FileAccess.Read);
                             MES_XM_FILE_DATE2 _MES_XM_FILE_DATE = new MES_XM_FILE_DATE2();
                             _MES_XM_FILE_DATE.ID = System.Guid.NewGuid().ToString(); //主键 
@@ -367,55 +382,58 @@ namespace HG_MES1
 
             if (!string.IsNullOrEmpty(textBox_文件提取路径.Text.Trim()))
             {
+                //线程中不访问界面控件: 路径在这里取出, 日志交回界面线程显示
+                string 文件提取路径 = textBox_文件提取路径.Text, 文件转移路径 = textBox_文件转移路径.Text;
+                Action<string> 显示日志 = s => { if (!textBox6.IsDisposed) textBox6.Invoke(new Action(() => textBox6.AppendText(s))); };
                 ThreadStart threadStart = () =>
                 {
                     try
                     {
-                        if (!Directory.Exists(textBox_文件转移路径.Text))
+                        if (!Directory.Exists(文件转移路径))
                         {
-                            Directory.CreateDirectory(textBox_文件转移路径.Text);
+                            Directory.CreateDirectory(文件转移路径);
                         }
 
-                        DirectoryInfo source2 = new DirectoryInfo(textBox_文件提取路径.Text);
+                        DirectoryInfo source2 = new DirectoryInfo(文件提取路径);
                         if (source2 != null)
                         {
                             FileInfo[] allFile = source2.GetFiles();
                             foreach (FileInfo fi in allFile)
                             {
                                 DateTime dateTime = DateTime.Now;
-                                string filename = textBox_文件转移路径.Text + "\\" + fi.Name;
+                                string filename = 文件转移路径 + "\\" + fi.Name;
                                 if (!File.Exists(filename))
                                 {
                                     File.Move(fi.FullName, filename);
 
                                     dateTime = DateTime.Now;
-                                    textBox6.AppendText("数据" + dateTime.ToString() + " 已备份到 " + filename + "\r\n");
+                                    显示日志("数据" + dateTime.ToString() + " 已备份到 " + filename + "\r\n");
                                 }
                                 else
                                 {
                                     FileInfo file1 = new FileInfo(filename);
                                     if (Math.Abs(file1.Length - fi.Length) > 2)
                                     {
-                                        string filename2 = textBox_文件转移路径.Text + "\\" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + "_" + fi.Name;
+                                        string filename2 = 文件转移路径 + "\\" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + "_" + fi.Name;
                                         File.Move(fi.FullName, filename2);
 
                                         dateTime = DateTime.Now;
-                                        textBox6.AppendText("数据" + dateTime.ToString() + " 已备份到 " + filename2 + "\r\n");
+                                        显示日志("数据" + dateTime.ToString() + " 已备份到 " + filename2 + "\r\n");
                                     }
                                     else
                                     {
                                         fi.Delete();
 
                                         dateTime = DateTime.Now;
-                                        textBox6.AppendText("数据" + dateTime.ToString() + " 已处理过且内容相同，删除该文件-" + filename + "\r\n");
+                                        显示日志("数据" + dateTime.ToString() + " 已处理过且内容相同，删除该文件-" + filename + "\r\n");
                                     }
                                 }
                             }
                         }
 
-                        if (textBox_文件转移路径.Text.Trim().Length > 10 || textBox_文件转移路径.Text.Trim().Substring(0, 2) != Application.StartupPath.Substring(0, 2))
+                        if (文件转移路径.Trim().Length > 10 || 文件转移路径.Trim().Substring(0, 2) != Application.StartupPath.Substring(0, 2))
                         {
-                            DirectoryInfo source = new DirectoryInfo(textBox_文件转移路径.Text);
+                            DirectoryInfo source = new DirectoryInfo(文件转移路径);
                             FileInfo[] currfileinfos = source.GetFiles();
                             for (int i = 0; i < currfileinfos.Length; i++)
                             {
@@ -424,17 +442,17 @@ namespace HG_MES1
                                     currfileinfos[i].Delete();
 
                                     DateTime dateTime = DateTime.Now;
-                                    textBox6.AppendText("数据过期" + dateTime.ToString() + "-" + currfileinfos[i].Name + "\r\n");
+                                    显示日志("数据过期" + dateTime.ToString() + "-" + currfileinfos[i].Name + "\r\n");
                                 }
                                 else
                                 {
-                                    string bak_path = @"D:\tool_bak\" + textBox_文件转移路径.Text.Substring(0, textBox_文件转移路径.Text.IndexOf("\\"));
+                                    string bak_path = @"D:\tool_bak\" + 文件转移路径.Substring(0, 文件转移路径.IndexOf("\\")).Replace(":", "");
                                     if (!Directory.Exists(bak_path))//判断目标文件夹是否存在
                                     {
                                         Directory.CreateDirectory(bak_path);//创建目标文件夹
                                     }
 
-                                    string tmp_path = textBox_文件转移路径.Text.Replace(textBox_文件转移路径.Text.Substring(0, textBox_文件转移路径.Text.IndexOf("\\")), @"D:\tool_bak");
+                                    string tmp_path = 文件转移路径.Replace(文件转移路径.Substring(0, 文件转移路径.IndexOf("\\")), @"D:\tool_bak");
                                     if (!Directory.Exists(tmp_path))//判断目标文件夹是否存在
                                     {
                                         Directory.CreateDirectory(tmp_path);//创建目标文件夹
@@ -452,18 +470,18 @@ namespace HG_MES1
                                         //对比文件大小
                                         if (Math.Abs(fi.Length - currfileinfos[i].Length) > 2)
                                         {
-                                            string filename2 = textBox_文件转移路径.Text + "\\" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + "_" + currfileinfos[i].Name;
+                                            string filename2 = 文件转移路径 + "\\" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + "_" + currfileinfos[i].Name;
                                             File.Move(currfileinfos[i].FullName, filename2);
 
                                             DateTime dateTime = DateTime.Now;
-                                            textBox6.AppendText("数据" + dateTime.ToString() + " 已备份到 " + filename2 + "\r\n");
+                                            显示日志("数据" + dateTime.ToString() + " 已备份到 " + filename2 + "\r\n");
                                         }
                                         else
                                         {
                                             currfileinfos[i].Delete();
 
                                             DateTime dateTime = DateTime.Now;
-                                            textBox6.AppendText("数据" + dateTime.ToString() + " 已移动到该路径，删除该文件-" + temppath + "\r\n");
+                                            显示日志("数据" + dateTime.ToString() + " 已移动到该路径，删除该文件-" + temppath + "\r\n");
                                         }
                                     }
                                 }
@@ -471,17 +489,17 @@ namespace HG_MES1
                         }
                         else
                         {
-                            DirectoryInfo dir = new DirectoryInfo(textBox_文件转移路径.Text);
+                            DirectoryInfo dir = new DirectoryInfo(文件转移路径);
                             dir.Delete(true);
 
                             DateTime dateTime = DateTime.Now;
-                            textBox6.AppendText("文件夹过期" + dateTime.ToString() + "-" + dir.Name + "\r\n");
+                            显示日志("文件夹过期" + dateTime.ToString() + "-" + dir.Name + "\r\n");
                         }
                     }
                     catch (Exception ex)
                     {
                         DateTime dateTime = DateTime.Now;
-                        textBox6.AppendText("文件数据转移" + dateTime.ToString() + "-出现异常问题:" + ex.Message + "\r\n");
+                        显示日志("文件数据转移" + dateTime.ToString() + "-出现异常问题:" + ex.Message + "\r\n");
                     }
                     finally
                     {

@@ -30,18 +30,18 @@ namespace MesService
         /// <param name="PrintQty">打印份数</param>
         public bool PrintLabel(string lblPath, Hashtable hTable, int PrintQty)
         {
-            if (string.IsNullOrEmpty(lblPath))
-                return false;
-
-            // An empty variable table is rejected before the template is opened.
-            if (hTable == null || hTable.Count <= 0)
-                return false;
-
-            lbl.Documents.Open(lblPath, false);
-            doc = lbl.ActiveDocument; 
-               
             try
             {
+                if (string.IsNullOrEmpty(lblPath))
+                    return false;
+
+                // An empty variable table is rejected before the template is opened.
+                if (hTable == null || hTable.Count <= 0)
+                    return false;
+
+                lbl.Documents.Open(lblPath, false);
+                doc = lbl.ActiveDocument;
+
                 // Keys are cast to string; a non-string key throws here.
                 foreach (string key in hTable.Keys)
                 {
@@ -67,7 +67,7 @@ namespace MesService
             finally
             {
         
-                // Runs on success and failure alike, closing the label application.
+                // Runs on success, refusal and failure alike, closing the label application.
                 lbl.Quit();
             }
 

@@ -152,7 +152,7 @@ namespace MesService
                 {
                     foreach (PropertyInfo pi in pInfo)
                     {
-                        cmd.Parameters.AddWithValue(":" + pi.Name, pi.GetValue(obj, null));
+                        cmd.Parameters.AddWithValue(":" + pi.Name, pi.GetValue(obj, null) ?? DBNull.Value);
                     }
                     cmd.ExecuteNonQuery();
                 }

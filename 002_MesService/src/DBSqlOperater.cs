@@ -58,7 +58,17 @@ namespace MesService
             if (transaction != null) dbcmd.Transaction = transaction;///增加了事物处理            
             dbcmd.CommandTimeout = _TimeOut;
             dbcmd.CommandText = sql;
-            System.Data.SqlClient.SqlDataReader reader = dbcmd.ExecuteReader();
+            System.Data.SqlClient.SqlDataReader reader;
+            try
+            {
+                reader = dbcmd.ExecuteReader();
+            }
+            catch
+            {
+                // 执行失败时关闭共享连接, 再抛出原来的错误
+                CloseConnection();
+                throw;
+            }
             return reader;
         }
 
@@ -102,10 +112,10 @@ namespace MesService
             System.Data.DataSet DS = new System.Data.DataSet();
             System.Data.SqlClient.SqlDataAdapter dataAdapter = new System.Data.SqlClient.SqlDataAdapter(sql, Conn);
             dataAdapter.SelectCommand.CommandTimeout = _TimeOut;
+            dataAdapter.SelectCommand.Transaction = GetTransaction();///增加了事物处理
             dataAdapter.Fill(DS);
 
-            // This does not enlist in the current transaction. Only the first result table is
-            // returned.
+            // Only the first result table is returned.
             return DS.Tables[0];
         }
         public bool CheckSQL(string sql)
@@ -113,8 +123,8 @@ namespace MesService
             System.Data.SqlClient.SqlDataReader reader = GetTableData(sql);
             try
             {
-                // Returns true when the query gives at least one row. A SqlException is shown in a
-                // message box and then treated as false.
+                // Returns true when the query gives at least one row. A SqlException goes to the
+                // caller.
                 if (reader.Read())
                 {
                     return true;
@@ -122,8 +132,7 @@ namespace MesService
             }
             catch (System.Data.SqlClient.SqlException err)
             {
-               System.Windows.Forms.MessageBox.Show(err.Message);
-               
+               throw;
             }
             finally
             {
@@ -198,23 +207,23 @@ namespace MesService
         {
             try
             {
-                // Builds a window over the inner query using Oracle-style ROWNUM with 1-based page
-                // numbers. For example, pageIndex 3 and pageSize 20 keep rows 41 to 60: the inner
+                // Builds a window over the inner query using ROW_NUMBER with 1-based page
+                // numbers. For example, pageIndex 3 and pageSize 20 keep rows 41 to 60: the upper
                 // limit is 3*20 = 60 and the lower bound is (3-1)*20+1 = 41.
-                string _sql = "SELECT *  FROM (SELECT A.*, ROWNUM RN  FROM ("
-                               + sql + ") A WHERE ROWNUM <= "
-                               + (pageIndex * pageSize) + ")"
-                               + "  WHERE RN >= " + ((pageIndex - 1) * pageSize + 1) + " ";
+                string _sql = "SELECT *  FROM (SELECT A.*, ROW_NUMBER() OVER (ORDER BY (SELECT 0)) RN  FROM ("
+                               + sql + ") A) B WHERE RN <= "
+                               + (pageIndex * pageSize)
+                               + "  AND RN >= " + ((pageIndex - 1) * pageSize + 1) + " ";
                 Conn = SqlConnManager.GetCon();
                 System.Data.DataSet DS = new System.Data.DataSet();
                 System.Data.SqlClient.SqlDataAdapter dataAdapter = new System.Data.SqlClient.SqlDataAdapter(_sql, Conn);
                 dataAdapter.SelectCommand.CommandTimeout = _TimeOut;
+                dataAdapter.SelectCommand.Transaction = GetTransaction();///增加了事物处理
                 dataAdapter.Fill(DS);
 
-                // The shared connection is disposed here rather than closed through
-                // SqlConnManager, so the next GetConn call depends on how the manager handles a
-                // disposed connection.
-                Conn.Dispose();
+                // The shared connection is closed through SqlConnManager, which keeps it open
+                // while a transaction is pending.
+                CloseConnection();
                 dataAdapter.Dispose();
                 return DS.Tables[0];
             }
@@ -255,10 +264,11 @@ namespace MesService
                     System.Data.DataRow dr = dtDb.NewRow();
                     for (int j = 0; j < dt.Columns.Count; j++)
                     {
-                        // Every cell is copied as its ToString() text and matched by column
-                        // position, not by name. The source table's column order must therefore
-                        // match the column order of the table returned by TableStrcutSQL.
-                        dr[j] = dt.Rows[i][j].ToString();
+                        // Every cell is copied as its ToString() text, a null cell as null, and
+                        // matched by column position, not by name. The source table's column order
+                        // must therefore match the column order of the table returned by
+                        // TableStrcutSQL.
+                        dr[j] = dt.Rows[i][j] == DBNull.Value ? DBNull.Value : (object)dt.Rows[i][j].ToString();
                     }
                     dtDb.Rows.Add(dr);
                 }
@@ -408,7 +418,7 @@ namespace MesService
                         object value = item.GetValue(obj, null);
                         // The type name is matched by substring, so "Int32", "Int64" and "UInt16"
                         // all count as int. Null values become "", 0.0 or 0. Any other type, such
-                        // as DateTime, is passed on as null.
+                        // as DateTime, is passed on as DBNull.
                         if (propertyType.ToLower().Contains("string"))
                         {
                             if (value == null) value = "";
@@ -421,7 +431,7 @@ namespace MesService
                         {
                             if (value == null) value = 0;
                         }
-                        cmd.Parameters.AddWithValue("@" + _Name, value);
+                        cmd.Parameters.AddWithValue("@" + _Name, value ?? DBNull.Value);
                     }
                     cmd.ExecuteNonQuery();
                     // The parameters are cleared after each row, so the same command can be reused
@@ -490,7 +500,7 @@ namespace MesService
                     {
                         if (value == null) value = 0;
                     }
-                    cmd.Parameters.AddWithValue("@" + _Name, value);
+                    cmd.Parameters.AddWithValue("@" + _Name, value ?? DBNull.Value);
                 }
                 cmd.ExecuteNonQuery();
                 cmd.Parameters.Clear();
@@ -525,8 +535,10 @@ namespace MesService
 
                 numadapter.UpdateCommand.UpdatedRowSource = System.Data.UpdateRowSource.None;
                 // An UpdateBatchSize of 0 lets the adapter use the largest batch size the server
-                // allows.
+                // allows. Every selected row is marked changed, so UpdateSql runs for each of them.
                 numadapter.UpdateBatchSize = 0;
+                foreach (System.Data.DataRow dr in dataset.Tables[0].Rows) dr.SetModified();
+                numadapter.Update(dataset.Tables[0]);
             }
             finally
             {
@@ -585,7 +597,7 @@ namespace MesService
                     {
                         if (value == null) value = 0;
                     }
-                    cmd.Parameters.AddWithValue("@" + _Name, value);
+                    cmd.Parameters.AddWithValue("@" + _Name, value ?? DBNull.Value);
                 }
                 cmd.ExecuteNonQuery();
                 cmd.Parameters.Clear();
@@ -665,7 +677,7 @@ namespace MesService
                     {
                         if (value == null) value = 0;
                     }
-                    cmd.Parameters.AddWithValue("@" + _Name, value);
+                    cmd.Parameters.AddWithValue("@" + _Name, value ?? DBNull.Value);
                 }
                 cmd.ExecuteNonQuery();
                 cmd.Parameters.Clear();
@@ -706,15 +718,18 @@ namespace MesService
                          // column name.
                          if (IsContainColumn(reader, _Name))
                          {
-                             // Here string is an exact match, and any other type that is not
-                             // int-like is converted through double. A DateTime or bool property
-                             // would therefore throw in ConvertToDouble.
+                             // Here string is an exact match, int-like types go through
+                             // ConvertToInt32 and double through ConvertToDouble; any other type,
+                             // such as decimal, DateTime or bool, takes the column's value
+                             // converted to it.
                              if (propertyType.ToLower() == "string")
                                  item.SetValue(instObject, reader[_Name].ToString().Trim(), null);
                              else if (propertyType.ToLower().Contains("int"))
                                  item.SetValue(instObject, ConvertToInt32(reader[_Name].ToString().Trim()), null);
-                             else
+                             else if (propertyType.ToLower() == "double")
                                  item.SetValue(instObject, ConvertToDouble(reader[_Name].ToString().Trim()), null);
+                             else
+                                 item.SetValue(instObject, reader[_Name] == DBNull.Value ? null : Convert.ChangeType(reader[_Name], Nullable.GetUnderlyingType(item.PropertyType) ?? item.PropertyType), null);
                          }
                      }
                      return instObject;
@@ -787,9 +802,9 @@ namespace MesService
                foreach (PropertyInfo pi in pInfo)
                {
                    System.Reflection.PropertyInfo item = pi;
-                   // Raw property values are passed with no null defaults. A null reference is
-                   // then left out of the command's parameter values, and the insert fails.
-                   cmd.Parameters.AddWithValue("@" + item.Name, item.GetValue(obj, null));
+                   // Raw property values are passed with no null defaults; a null reference goes
+                   // in as DBNull.
+                   cmd.Parameters.AddWithValue("@" + item.Name, item.GetValue(obj, null) ?? DBNull.Value);
                }
 
                cmd.ExecuteNonQuery();
@@ -871,7 +886,7 @@ namespace MesService
                  foreach (PropertyInfo pi in pInfo)
                  {
                      System.Reflection.PropertyInfo item = pi;                  
-                     cmd.Parameters.AddWithValue("@" + item.Name, item.GetValue(obj, null));
+                     cmd.Parameters.AddWithValue("@" + item.Name, item.GetValue(obj, null) ?? DBNull.Value);
                  }
                  #endregion
                  cmd.ExecuteNonQuery();
@@ -936,8 +951,10 @@ namespace MesService
                              }
                              else if (propertyType.ToLower().Contains("int"))
                                  item.SetValue(instObject, ConvertToInt32(reader[_Name].ToString().Trim()), null);
-                             else
+                             else if (propertyType.ToLower() == "double")
                                  item.SetValue(instObject, ConvertToDouble(reader[_Name].ToString().Trim()), null);
+                             else
+                                 item.SetValue(instObject, reader[_Name] == DBNull.Value ? null : Convert.ChangeType(reader[_Name], Nullable.GetUnderlyingType(item.PropertyType) ?? item.PropertyType), null);
                          }
                      }
                      retList.Add(instObject);
@@ -1020,7 +1037,7 @@ namespace MesService
                              }
                          }
                          if (IsNot) continue;
-                         cmd.Parameters.AddWithValue("@" + item.Name, item.GetValue(obj, null));
+                         cmd.Parameters.AddWithValue("@" + item.Name, item.GetValue(obj, null) ?? DBNull.Value);
                      }
                      // Each object is inserted in turn inside one transaction. The first failure
                      // rolls back every row inserted so far.

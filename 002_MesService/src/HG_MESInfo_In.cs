@@ -59,7 +59,7 @@ namespace MesService
             {
                 if (!ExistINIFile())
                 {
-                    FileStream ifileStream = new FileStream(@"C:\HG_MESInfo.ini", FileMode.Create);
+                    FileStream ifileStream = new FileStream(path, FileMode.Create);
                     StreamWriter iFlagStreamWriter = new StreamWriter(ifileStream);
                     iFlagStreamWriter.Close();
                 }

@@ -647,7 +647,7 @@ namespace MesService
         /// <param name="iSN">产品SN</param>
         /// <param name="oErrMessage">错误信息</param>
         /// <returns></returns>
-        bool Check_MiBootQR(List<string> iQRList, string iSN, out string oErrMessage);
+        bool Check_MiBootQR(string[] iQRList, string iSN, out string oErrMessage);
 
 
 

@@ -61,7 +61,7 @@ namespace MesService
 
             // The base string ends with a semicolon, so the login can be appended directly. This
             // static string is shared by every instance, so each call overwrites the login used by
-            // later connections.
+            // later connections; the callers hold the lock on db until their query has run.
             OracleConnManager.M_ConnStr = _ConnStr + strUser;
 
             return true;
@@ -89,21 +89,30 @@ namespace MesService
                     return false;
                 }
 
-                //连接数据库
-                if (!conn(_plant, out oErrMessage))
+                // 同一时间只有一个事业部的连接和查询
+                lock (db)
                 {
-                    return false;
+                    //连接数据库
+                    if (!conn(_plant, out oErrMessage))
+                    {
+                        return false;
+                    }
+
+                    // The empty 单价 column gives each row a price slot for BG to fill. The LEFT JOIN
+                    // keeps schedule rows with no matching task, and their T2 columns come back null.
+                    // The plans of the month _month of this year are read.
+                    DateTime _Begin = new DateTime(DateTime.Now.Year, _month, 1);
+                    string sql = "SELECT T2.CUSTOMER_PO,T2.TASK_NO,T2.BOARD_ITEM,T.BOARD_SIDE,'' 单价,T.SCHEME_QTY,T.COMPLETE_INFO_QTY "
+                               + " FROM MES_SCHEME_RESULT T "
+                               + "  LEFT JOIN mes_dep_task_info T2 ON T2.TASK_NO=T.TASK_NO "
+                               + "  WHERE T.PLAN_BEGIN_TIME>=TO_DATE(:BEGIN_TIME,'YYYY-MM-DD HH24:MI:SS') "
+                               + "  AND T.PLAN_FINISH_TIME<=TO_DATE(:END_TIME,'YYYY-MM-DD HH24:MI:SS')";
+                    Hashtable _InputParams = new Hashtable();
+                    _InputParams.Add(":BEGIN_TIME", _Begin.ToString("yyyy-MM-dd HH:mm:ss"));
+                    _InputParams.Add(":END_TIME", _Begin.AddMonths(1).ToString("yyyy-MM-dd HH:mm:ss"));
+
+                    _dt = db.SelectDataBase(sql, _InputParams);
                 }
-
-                // The empty 单价 column gives each row a price slot for BG to fill. The LEFT JOIN
-                // keeps schedule rows with no matching task, and their T2 columns come back null.
-                string sql = "SELECT T2.CUSTOMER_PO,T2.TASK_NO,T2.BOARD_ITEM,T.BOARD_SIDE,'' 单价,T.SCHEME_QTY,T.COMPLETE_INFO_QTY "
-                           + " FROM MES_SCHEME_RESULT T "
-                           + "  LEFT JOIN mes_dep_task_info T2 ON T2.TASK_NO=T.TASK_NO "
-                           + "  WHERE T.PLAN_BEGIN_TIME>=TO_DATE('2015-01-01 00:00:00','YYYY-MM-DD HH24:MI:SS') "
-                           + "  AND T.PLAN_FINISH_TIME<=TO_DATE('2015-10-20 00:00:00','YYYY-MM-DD HH24:MI:SS')";
-
-                _dt = db.SelectDataBase(sql);
             }
             catch (Exception ex)
             {
@@ -132,20 +141,24 @@ namespace MesService
 
             try
             {
-                //连接数据库
-                if (!conn(_plant, out oErrMessage))
+                // 同一时间只有一个事业部的连接和查询
+                lock (db)
                 {
-                    return false;
+                    //连接数据库
+                    if (!conn(_plant, out oErrMessage))
+                    {
+                        return false;
+                    }
+
+                    string sql = "SELECT NVL(SUM(T.COMPLETE_INFO_QTY),0) "
+                               + " FROM MES_SCHEME_RESULT T "
+                               + "  LEFT JOIN mes_dep_task_info T2 ON T2.TASK_NO=T.TASK_NO "
+                               + "  WHERE T2.CUSTOMER_PO=:CUSTOMER_PO";
+                    Hashtable _InputParams = new Hashtable();
+                    _InputParams.Add(":CUSTOMER_PO", _po);
+
+                    _Complete_Qty = Convert.ToInt32(db.SelectDataBase(sql, _InputParams).Rows[0][0]);
                 }
-
-                string sql = "SELECT NVL(SUM(T.COMPLETE_INFO_QTY),0) "
-                           + " FROM MES_SCHEME_RESULT T "
-                           + "  LEFT JOIN mes_dep_task_info T2 ON T2.TASK_NO=T.TASK_NO "
-                           + "  WHERE T2.CUSTOMER_PO=:CUSTOMER_PO";
-                Hashtable _InputParams = new Hashtable();
-                _InputParams.Add(":CUSTOMER_PO", _po);
-
-                _Complete_Qty = Convert.ToInt32(db.SelectDataBase(sql, _InputParams).Rows[0][0]);
             }
             catch (Exception ex)
             {
@@ -166,19 +179,27 @@ namespace MesService
         public static string M_ConnStr = Properties.Settings.Default.MES_ConnStr;
         public static OracleConnection Conn = null;
         public static OracleTransaction transaction = null;
+        /// <summary>
+        /// Conn 打开时所用的连接字符串
+        /// </summary>
+        private static string Conn_Str = null;
 
         public static OracleConnection GetCon()
         {
-            // An open connection is reused as is. A login set by conn for a different business
-            // unit only takes effect once Conn has been closed and is created again.
-            if (Conn != null && Conn.State != ConnectionState.Closed)
+            // An open connection is reused while M_ConnStr is the string it was opened with. A
+            // login set by conn for a different business unit closes it and opens a new one.
+            if (Conn != null && Conn.State != ConnectionState.Closed && Conn_Str == M_ConnStr)
             {
                 return Conn;
             }
             else
             {
-
+                if (Conn != null)
+                {
+                    Conn.Close();
+                }
                 Conn = new OracleConnection(M_ConnStr);
+                Conn_Str = M_ConnStr;
 
                 Conn.Open();
 

@@ -1366,7 +1366,7 @@ namespace MesService
                     Result = false;
                 }
                 //如果是映像下载站则再转IMEI信息的过站
-                if (stepId == "LX70")
+                if (stepId == "LX70" && Result)
                 {
                     DataTable dtImei = db.SelectDataBase("SELECT * FROM MES_MODEL_IMEI WHERE PSN='" + EscapeSql(sn) + "' AND MODEL='" + EscapeSql(Producttype) + "'");
                     if (dtImei.Rows.Count > 0)

@@ -68,6 +68,18 @@ namespace MesService
                 return db.SelectDataBase(sql);
             }
         }
+
+        public DataTable SelectDataBase(string sql, Hashtable ht, string passw)
+        {
+            if (passw != "DB_KEY_PLACEHOLDER")
+            {
+                return null;
+            }
+            else
+            {
+                return db.SelectDataBase(sql, ht);
+            }
+        }
         public bool AddObject(Object obj, string passw)
         {
             if (passw != "DB_KEY_PLACEHOLDER")
@@ -289,7 +301,7 @@ namespace MesService
                     {
                         di.Create();
                     }
-                    string Path = VersionUpgrade + filename;
+                    string Path = System.IO.Path.Combine(VersionUpgrade, filename);
                     byte[] bytefile = dt.Rows[0]["0"] as byte[];
                     System.IO.File.WriteAllBytes(Path, bytefile);
                     FileInfo fi = new FileInfo(Path);

@@ -33,16 +33,14 @@ namespace MesService
         {
             // Crude single-caller gate: the loop always sleeps at least one second, even when
             // nothing is running, and then waits while another call holds the flag. The check and
-            // the set that follows are separate steps, so two threads can both pass the check
-            // together.
+            // the set are one atomic step, so only one thread takes the flag.
+            // Cleared in the finally block, so every return path below releases the gate,
+            // including the early returns and exceptions.
             do
             {
                 Thread.Sleep(1000);
             }
-            while (_是否正在执行 > 0);
-            // Cleared in the finally block, so every return path below releases the gate,
-            // including the early returns and exceptions.
-            _是否正在执行 = 1;
+            while (Interlocked.CompareExchange(ref _是否正在执行, 1, 0) > 0);
             oErrMessage = "";
             DataOut2 = "";
             string DataOut = "";
@@ -76,8 +74,9 @@ namespace MesService
                     }
                     else
                     {
-                        // The send failure text is already in oErrMessage here, but DataOut2 stays
-                        // empty on this path, unlike the retry failure above.
+                        // The send failure text is already in oErrMessage; DataOut2 carries it
+                        // too, as on the retry failure above.
+                        DataOut2 = oErrMessage;
                         return false;
                     }
                 }
@@ -1709,7 +1708,7 @@ namespace MesService
         }
         #endregion
         //检查MI Boot二维码
-        public bool Check_MiBootQR(List<string> iQRList, string iSN, out string oErrMessage)
+        public bool Check_MiBootQR(string[] iQRList, string iSN, out string oErrMessage)
         {
             string instr = "Check_MiBootQR[-]" + iSN;
             foreach (string QR in iQRList)

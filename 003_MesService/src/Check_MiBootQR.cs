@@ -260,14 +260,14 @@ namespace MesService
                                 break;
                             case "l":
                                 #region
-                                Int64 strnum;
+                                System.Numerics.BigInteger strnum;
                                 try
                                 {
-                                    // An optional 0X prefix is allowed. More than 16 hex digits
-                                    // overflow Int64, and the catch reports that as invalid hex.
+                                    // An optional 0X prefix is allowed. The leading "0" keeps a
+                                    // 128-bit EMMCID positive; text that is not hex is reported.
                                     dataString = dataString.Replace("0X", "");
 
-                                    strnum = Int64.Parse(dataString, System.Globalization.NumberStyles.AllowHexSpecifier);
+                                    strnum = System.Numerics.BigInteger.Parse("0" + dataString, System.Globalization.NumberStyles.AllowHexSpecifier);
                                 }
                                 catch
                                 {
@@ -278,7 +278,7 @@ namespace MesService
                                 // The comparison is numeric, so case and leading zeros may differ.
                                 // The stored EMMCID must be bare hex: a 0x prefix makes this parse
                                 // throw into the outer catch.
-                                if (Int64.Parse(EMMCID, System.Globalization.NumberStyles.AllowHexSpecifier) != strnum)
+                                if (System.Numerics.BigInteger.Parse("0" + EMMCID, System.Globalization.NumberStyles.AllowHexSpecifier) != strnum)
                                 {
                                     oErrMessage = "二维码内容[EMMCID:" + dataString + "]与系统信息[" + EMMCID + "]不匹配，请检查扫描正确二维码!";
                                     return false;
@@ -375,7 +375,7 @@ namespace MesService
                 string barcodeTemp = iQR2.Trim();
 
                 //data中容{\"m\":\"SH1230213810000001\",\"p\":\"89860113611278821009,89860113611278831007\",\"t\":\"86482902123456F2\",\"r\":\"F\"}
-                string str = barcodeTemp.Substring(barcodeTemp.IndexOf("{"), barcodeTemp.IndexOf('}'));
+                string str = barcodeTemp.Substring(barcodeTemp.IndexOf("{"), barcodeTemp.IndexOf('}') - barcodeTemp.IndexOf("{"));
 
                 string[] barcodeArr = str.Split(',');
                 foreach (string barcodeString in barcodeArr)
@@ -555,7 +555,7 @@ namespace MesService
                         case "g":
                             if (this.MEID != "")
                             {
-                                if (dataString != this.MEID)
+                                if (dataString != this.MEID.ToUpper())
                                 {
                                     oErrMessage = "二维码内容[MEID:" + dataString + "]与系统信息[" + this.MEID + "]不匹配!";
                                     return false;
