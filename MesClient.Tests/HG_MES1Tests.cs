@@ -236,7 +236,7 @@ namespace MesClient.Tests
         {
             // The code joins paths with "\\" (under Mono part of one name): files to move sit in real folders.
             string src = @"D:\HGT_LOG", up = src + @"\upload_mes", bak = @"D:\tool_bak\HGT_LOG\upload_mes";
-            foreach (string d in new[] { src, up, bak }) if (Directory.Exists(d)) Directory.Delete(d, true);
+            foreach (string d in new[] { src, up, bak, @"D:\tool_bak\D:" }) if (Directory.Exists(d)) Directory.Delete(d, true);
             File.Delete(up + @"\HGT_a.log");
             Directory.CreateDirectory(src);
             Directory.CreateDirectory(up);
@@ -265,6 +265,7 @@ namespace MesClient.Tests
             Assert.Equal("new", File.ReadAllText(up + @"\HGT_a.log"));
             Assert.False(File.Exists(Path.Combine(up, "HGT_old.log")));
             Assert.Equal("recent", File.ReadAllText(Path.Combine(bak, "HGT_c.log")));
+            Assert.False(Directory.Exists(@"D:\tool_bak\D:")); // no folder named with the drive's colon
         }
 
         [Fact]
