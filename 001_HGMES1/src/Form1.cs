@@ -40,8 +40,8 @@ namespace HG_MES1
                     _FileKeys.Add(":MODEL", textBox4.Text);
                     _FileKeys.Add(":FLAG", textBox5.Text);
                     DataTable _OldFiles = LogClass.SelectDataBase("SELECT T.FILE_NAME, T.FTP_URL FROM MES_XM_FILE_DATE2 T WHERE T.PROC_NO=:PROC_NO AND T.MODEL=:MODEL AND T.Flag=:FLAG", _FileKeys, "DB_KEY_PLACEHOLDER");
-                    string sql = "DELETE FROM MES_XM_FILE_DATE2 T WHERE T.PROC_NO='" + textBox3.Text.Replace("'", "''") + "' AND T.MODEL='" + textBox4.Text.Replace("'", "''") + "' AND T.Flag='" + textBox5.Text.Replace("'", "''") + "'";
-                    int result2 = LogClass.ExcuteSQL(sql, "DB_KEY_PLACEHOLDER");
+                    string sql = "DELETE FROM MES_XM_FILE_DATE2 T WHERE T.PROC_NO=:PROC_NO AND T.MODEL=:MODEL AND T.Flag=:FLAG";
+                    int result2 = LogClass.ExcuteSQL(sql, _FileKeys, "DB_KEY_PLACEHOLDER");
 
                     for (int i = 0; i < dataGridView2.Rows.Count; i++)
                     {

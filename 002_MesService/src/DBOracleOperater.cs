@@ -57,10 +57,22 @@ namespace MesService
 
         public int ExcuteSQL(string sql)
         {
+            return ExcuteSQL(sql, new Hashtable());
+        }
+
+        /// <summary>
+        /// 带参数执行, _InputParams 为参数名(:名称)及值
+        /// </summary>
+        public int ExcuteSQL(string sql, Hashtable _InputParams)
+        {
             lock (_lock)
             {
                 using (OracleCommand cmd = GetCommand(sql))
                 {
+                    foreach (DictionaryEntry de in _InputParams)
+                    {
+                        cmd.Parameters.AddWithValue(de.Key + "", de.Value);
+                    }
                     return cmd.ExecuteNonQuery();
                 }
             }

@@ -57,6 +57,18 @@ namespace MesService
             }
         }
 
+        public int ExcuteSQL(string sql, Hashtable ht, string passw)
+        {
+            if (passw != "DB_KEY_PLACEHOLDER")
+            {
+                return -1;
+            }
+            else
+            {
+                return db.ExcuteSQL(sql, ht);
+            }
+        }
+
         public DataTable SelectDataBase(string sql, string passw)
         {
             if (passw != "DB_KEY_PLACEHOLDER")

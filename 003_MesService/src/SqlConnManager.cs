@@ -46,9 +46,8 @@ namespace MesService
             }
             catch( Exception ex)
             {
-                // After a failure, Conn may hold a connection that never opened, so callers must
-                // check State, as TestConn does.
-                return Conn;
+                // 连接失败时抛出原来的错误, 不返回未打开的连接
+                throw;
             }
 
         }
@@ -91,9 +90,9 @@ namespace MesService
         /// <returns></returns>
         public int TestConn()
         {
-            SqlConnection conn = GetCon();
             try
             {
+                SqlConnection conn = GetCon();
                 // Returns 1 only if an open connection was obtained; it is closed again afterwards
                 // unless a transaction is active.
                 if (conn == null || conn.State == System.Data.ConnectionState.Closed)
@@ -105,6 +104,10 @@ namespace MesService
                 {
                     return 1;
                 }
+            }
+            catch (Exception ex)
+            {
+                return 0;
             }
             finally
             {
