@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Stand-in for the FTP server that HG_MES1 uploads first-article program packages to (_Class_FTP):
 # Debian python3-pyftpdlib on 127.0.0.1:2121, user and password as in HG_MES1's config
-# (001_HGMES1/App.config), files under /var/tmp/mes-ftp. Idempotent: a running server is reused.
+# (HG_MES1/App.config), files under /var/tmp/mes-ftp. Idempotent: a running server is reused.
 set -eu
 root=${MES_FTP_DIR:-/var/tmp/mes-ftp}
 mkdir -p "$root"
