@@ -77,7 +77,7 @@ namespace HG_MES1
                     string guid_id = message.Substring(0, idx);
                     string[] parts = message.Substring(idx + 3).Split(new string[] { "[-]" }, StringSplitOptions.None);
                     string msg = "";
-                    ssain(parts, out msg);
+                    RunCommand(parts, out msg);
                     Directory.CreateDirectory(@"D:\HG_MesData_Pram");
                     File.WriteAllText(@"D:\HG_MesData_Pram\" + guid_id + "_out", msg, new UTF8Encoding(false));
                     byte[] ok = Encoding.UTF8.GetBytes("OK");
@@ -105,7 +105,7 @@ namespace HG_MES1
         /// 执行命令: parts[0]为命令, 其余为参数; 调用MES存储过程 PRC_ODM_命令 (P_1..P_n, c_Result)
         /// c_Result: 1[-]字段1[-]字段2... 成功, 0[原因 失败
         /// </summary>
-        private bool ssain(string[] parts, out string msg)
+        private bool RunCommand(string[] parts, out string msg)
         {
             msg = "";
             try
@@ -168,7 +168,7 @@ namespace HG_MES1
         /// 编带标签: 打印当前采集批次及其已完成数(PCH[-]QTY), 由timer3打印
         /// </summary>
         /// <param name="_打印">"1":打印</param>
-        private void MI1(string _打印)
+        private void BD_Print(string _打印)
         {
             if (_打印 == "1")
             {

@@ -58,12 +58,12 @@ namespace HG_MES1
                         bool result3 = true;
                         if (dataGridView2["Check_LastDate", i].Value + "" != dataGridView2["Check_LastDate2", i].Value + "")
                         {
-                            string ing_pPath = this.textBox_path3.Text;
+                            string localPath = this.textBox_path3.Text;
 
                             if (dataGridView2["Check_P2", i].Value + "" != "")
                             {
-                                ing_pPath = this.textBox_path3.Text.Replace(dataGridView2["Check_P3", i].Value + "", "") + dataGridView2["Check_P2", i].Value;
-                                p_url1 = ing_pPath + file_name;
+                                localPath = this.textBox_path3.Text.Replace(dataGridView2["Check_P3", i].Value + "", "") + dataGridView2["Check_P2", i].Value;
+                                p_url1 = localPath + file_name;
                             }
 
 
@@ -567,13 +567,13 @@ namespace HG_MES1
         private void button4_Click(object sender, EventArgs e)
         {
             string oErrMessage = "";
-            string[] lpqty = {  "PrintBarCode2",
+            string[] parts = {  "PrintBarCode2",
                                             "DP833H575342",
                                             "1"   
                                     };
 
             string errmsg = "";
-            ssain(lpqty, out errmsg);
+            RunCommand(parts, out errmsg);
 
             bool result = tool.PrintBarCode2("DP833H575342", 1, out oErrMessage);
             MessageBox.Show(oErrMessage);
@@ -581,7 +581,7 @@ namespace HG_MES1
 
         private void button5_Click(object sender, EventArgs e)
         {
-            MI1("1");
+            BD_Print("1");
         }
 
         private bool PrintBarCode2(string iSN, int _PrintQty, out string oErrMessage)
@@ -617,8 +617,8 @@ namespace HG_MES1
             if (_BD_Print)
             {
                 _BD_Print = false;
-                string Stationremark = System.AppDomain.CurrentDomain.BaseDirectory + "GHT_BianDai.Lab";
-                if (!tool.PrintBarCode3(Stationremark, "PCH[-]QTY", _BD_Print_Value, 1, out lp_oErrMessage))
+                string labelPath = System.AppDomain.CurrentDomain.BaseDirectory + "GHT_BianDai.Lab";
+                if (!tool.PrintBarCode3(labelPath, "PCH[-]QTY", _BD_Print_Value, 1, out lp_oErrMessage))
                 {
                     ThreadStart threadStart = () =>
                     {

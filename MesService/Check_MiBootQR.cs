@@ -6,14 +6,12 @@ namespace MesService
 {
     /// <summary>
     /// Mi8产品下工站(Mi-Boot写号)工站二维码的验证操作类
+    /// Checks the QR codes at one station. SetValue must succeed for the barcode on this
+    /// instance first, because Check_QR1/2/3 compare against the fields it fills.
     /// </summary>
     public class Check_MiBootQR
     {
 
-        /// <summary>
-        /// Checks the QR codes at one station. SetValue must succeed for the barcode on this
-        /// instance first, because Check_QR1/2/3 compare against the fields it fills.
-        /// </summary>
         DBOracleOperater db = DBOracleOperater.GetInstance();
         /// <summary>
         /// MIUI版本

@@ -69,9 +69,9 @@ namespace MesService
                 if (!ExistINIFile())
                 {
                     // Created at path, the file that ExistINIFile checks.
-                    FileStream ft = new FileStream(path, FileMode.Create);
-                    StreamWriter fs = new StreamWriter(ft);
-                    fs.Close();
+                    FileStream fs = new FileStream(path, FileMode.Create);
+                    StreamWriter sw = new StreamWriter(fs);
+                    sw.Close();
                 }
             }
             catch (Exception ex)

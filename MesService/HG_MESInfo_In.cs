@@ -59,9 +59,9 @@ namespace MesService
             {
                 if (!ExistINIFile())
                 {
-                    FileStream ifileStream = new FileStream(path, FileMode.Create);
-                    StreamWriter iFlagStreamWriter = new StreamWriter(ifileStream);
-                    iFlagStreamWriter.Close();
+                    FileStream fs = new FileStream(path, FileMode.Create);
+                    StreamWriter sw = new StreamWriter(fs);
+                    sw.Close();
                 }
 
             }

@@ -1,4 +1,4 @@
--- Stand-ins for the MES server's station procedures PRC_ODM_<Command>, which HG_MES1's ssain calls for the
+-- Stand-ins for the MES server's station procedures PRC_ODM_<Command>, which HG_MES1's RunCommand calls for the
 -- commands that MesService.Tools sends: inputs P_1..P_n are the command's fields in Tools' order, c_Result is
 -- '1[-]f1[-]f2...' (exactly the fields Tools reads) or '0[原因'. They work on the tables: an SN belongs to the work
 -- order (MO) of MES_BARCODE_RECORD, the MO's model is MES_DEP_TASK_INFO.DEP006, its route is MES_PROC_TASK_INFO, a
