@@ -526,9 +526,8 @@ namespace MesService
         bool GetChipid(string iSN, out string oChipid, out string oErrMessage);
 
         /// <summary>
-        /// This is the one member here whose message parameter is named oMsg instead of
-        /// oErrMessage. The return value and encryptData follow the same out-parameter convention
-        /// as the rest. clientId and flashToken are passed through as given.
+        /// The return value and encryptData follow the same out-parameter convention as the rest.
+        /// clientId and flashToken are passed through as given.
         /// </summary>
         bool SLA_Challenge(string clientId, string flashToken, out string encryptData, out string oMsg);
 

@@ -15,7 +15,7 @@ namespace MesService
         DBOracleOperater db = DBOracleOperater.GetInstance();
         private string _ModelPath = string.Empty;
         Util util = new Util();
-        private string b;
+        private string _url;
 
         private string _item_no = "";
 
@@ -32,8 +32,8 @@ namespace MesService
 
         public string Url
         {
-            get { return b; }
-            set { b = value; }
+            get { return _url; }
+            set { _url = value; }
         }
 
         public void Set_Url(string url)
@@ -161,7 +161,7 @@ namespace MesService
             try
             {
                 string sql = "select s.fcode from sys_user s where s.fcode ='" + EscapeSql(userName) + "' and s.fpassword = '" + EscapeSql(passWord) + "'";
-                userId = util.ConvertToString(db.GetColumnObject(sql)); ;
+                userId = util.ConvertToString(db.GetColumnObject(sql));
 
                 if (!string.IsNullOrEmpty(userId))
                 {
@@ -403,7 +403,7 @@ namespace MesService
         /// </summary>
         public string GetDBDateTime()
         {
-            string SQL = "select TO_CHAR(SYSDATE,'YYYY-MM-DD HH24:MI:SS') from dual"; ;
+            string SQL = "select TO_CHAR(SYSDATE,'YYYY-MM-DD HH24:MI:SS') from dual";
             return util.ConvertToString(db.GetColumnObject(SQL));
         }
         #endregion
@@ -1501,17 +1501,17 @@ namespace MesService
                 if (string.IsNullOrEmpty(tbox.Text))
                     return;
 
-                string a_bc = util.ConvertToString(db.GetColumnObject("select VA002 from MES_VALIDATION where VA001='" + EscapeSql(_item_no) + "'"));
-                _lb.Text = "电池条码规则:" + a_bc;
+                string _bcguize = util.ConvertToString(db.GetColumnObject("select VA002 from MES_VALIDATION where VA001='" + EscapeSql(_item_no) + "'"));
+                _lb.Text = "电池条码规则:" + _bcguize;
 
-                if (string.IsNullOrEmpty(a_bc))
+                if (string.IsNullOrEmpty(_bcguize))
                 {
                     MessageBox.Show("当前产品编码:" + _item_no + "的电池条码校验规则未维护，请联系相关人员处理。");
                     tbox.SelectAll();
                     tbox.Focus();
                     return;
                 }
-                if (tbox.Text.Length != a_bc.Length)
+                if (tbox.Text.Length != _bcguize.Length)
                 {
                     MessageBox.Show("不符合电池条码长度规则，请确认");
                     tbox.SelectAll();
@@ -1520,11 +1520,11 @@ namespace MesService
                 }
                 else
                 {
-                    for (int k = 0; k < a_bc.Length; k++)
+                    for (int k = 0; k < _bcguize.Length; k++)
                     {
-                        if (a_bc[k].ToString() != "*")
+                        if (_bcguize[k].ToString() != "*")
                         {
-                            if (tbox.Text.ToString()[k].ToString() != a_bc[k].ToString())
+                            if (tbox.Text[k].ToString() != _bcguize[k].ToString())
                             {
                                 MessageBox.Show("电池条码第" + (k + 1).ToString() + "位字符不正确！，请检查条码校验规则的维护是否正确");
                                 tbox.SelectAll();

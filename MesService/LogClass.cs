@@ -442,14 +442,14 @@ namespace MesService
             Qty2 = 0;
             oErrMessage = "";
             this._本循环采集数 = 0;
-            FileStream r1 = null;
+            FileStream fs = null;
             try
             {
-                string s1 = "SELECT SYSDATE AS ST FROM DUAL";
-                DateTime dt = Convert.ToDateTime(db.GetColumnObject(s1));
-                TimeSpan s = dt - DateTime.Now;
+                string sql = "SELECT SYSDATE AS ST FROM DUAL";
+                DateTime dt = Convert.ToDateTime(db.GetColumnObject(sql));
+                TimeSpan diff = dt - DateTime.Now;
                 _本地与服务器时间差异 = 0;
-                this._本地与服务器时间差异 = this._本地与服务器时间差异 + s.TotalSeconds;
+                this._本地与服务器时间差异 = this._本地与服务器时间差异 + diff.TotalSeconds;
                 string UploadPath = ipath + "\\upload_mes";
                 DirectoryInfo mDir = new DirectoryInfo(ipath);
                 if (!mDir.Exists)
@@ -517,25 +517,24 @@ namespace MesService
                         continue;
                     }
   
-                    r1 = oFile.OpenRead();
-                    int num1 = (int)r1.Length;
-                    byte[] fileb = new byte[num1];
-                    r1.Read(fileb, 0, num1);
+                    fs = oFile.OpenRead();
+                    int len = (int)fs.Length;
+                    byte[] fileBytes = new byte[len];
+                    fs.Read(fileBytes, 0, len);
 
                     MES_XM_LOG_FILE c = new MES_XM_LOG_FILE();
                     c.ID = Guid.NewGuid().ToString();
                     c.PSN = "";
                     c.ERRORCODE = "";
                     c.LOGFILE = checkFile;
-                    c.FILE_BYTE = fileb;
+                    c.FILE_BYTE = fileBytes;
                     c.FILE_NAME = oFile.Name;
                     c.IP = iLogIP;
                     c.RESCODE = iResCode;
                     c.CREATE_BY = dtt.ToString("yyyy-MM-dd HH:mm:ss");
                     c.CREATE_DATE = Convert.ToDateTime(db.GetColumnObject("SELECT SYSDATE FROM DUAL"));
-                    string a1 = "";
-                    r1.Close();
-                    c.PSN = a1;
+                    fs.Close();
+                    c.PSN = "";
                     string bakpath = UploadPath;
                     string baktable = "";
                     if (User_ID == "TH_SYTAZO_MES")
@@ -567,13 +566,13 @@ namespace MesService
                         Qty1++;
                     }
 
-                    string ss = files[i].Substring((ipath + "\\").Length);
-                    FileInfo uploadFile = new FileInfo(bakpath + "\\" + ss);
+                    string fileName = files[i].Substring((ipath + "\\").Length);
+                    FileInfo uploadFile = new FileInfo(bakpath + "\\" + fileName);
                     if (uploadFile.Exists)
                     {
                         uploadFile.Delete();
                     }
-                    oFile.MoveTo(bakpath + "\\" + ss);
+                    oFile.MoveTo(bakpath + "\\" + fileName);
 
                     this._本循环采集数++;
                     if (this._本循环采集数 >= 100)
@@ -590,9 +589,9 @@ namespace MesService
             }
             finally
             {
-                if (r1 != null)
+                if (fs != null)
                 {
-                    r1.Close();
+                    fs.Close();
                 }
 
             }

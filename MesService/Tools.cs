@@ -61,7 +61,7 @@ namespace MesService
                     // stops happening.
                     if (oErrMessage == "HG_MES1未运行!")
                     {
-                        oppen1();
+                        Open_HG_MES1();
                         // A fixed five-second wait gives the freshly started helper time to come
                         // up before the single retry. The code never checks whether the process is
                         // actually ready; if start-up takes longer, the retry fails.
@@ -200,7 +200,7 @@ namespace MesService
                     // GUID.
                     if (oErrMessage == "HG_MES1未运行!")
                     {
-                        oppen1();
+                        Open_HG_MES1();
                         Thread.Sleep(5000);
                         if (_SendMessage.Send_msg(guid_id + "[*]" + _instr, out oErrMessage) == false)
                         {
@@ -369,7 +369,7 @@ namespace MesService
         /// folder as the working directory. It does not wait for the process to start, so callers
         /// add their own delay.
         /// </summary>
-        private void oppen1()
+        private void Open_HG_MES1()
         {
             ProcessStartInfo startInfo = new ProcessStartInfo();
             string path = Thread.GetDomain().BaseDirectory;
@@ -400,17 +400,17 @@ namespace MesService
         /// returns -1 and the next search runs from the start, so some other value can be returned.
         /// Non-string values are not handled.
         /// </summary>
-        private string get_josn(string iName, string iJosn)
+        private string get_json(string iName, string iJson)
         {
             string a1 = "";
             // Only the first occurrence of the key is used, wherever it sits in the text.
-            int idex = iJosn.IndexOf("\"" + iName + "\":", 0);
-            idex = iJosn.IndexOf(":", idex);
+            int idex = iJson.IndexOf("\"" + iName + "\":", 0);
+            idex = iJson.IndexOf(":", idex);
             idex++;
-            idex = iJosn.IndexOf("\"", idex);
+            idex = iJson.IndexOf("\"", idex);
             idex++;
-            int idex2 = iJosn.IndexOf("\"", idex);
-            a1 = iJosn.Substring(idex, idex2 - idex);
+            int idex2 = iJson.IndexOf("\"", idex);
+            a1 = iJson.Substring(idex, idex2 - idex);
             return a1;
         }
 
@@ -1194,7 +1194,7 @@ namespace MesService
             oErrMessage = "";
             oSN = "";
             // When hMes is non-zero, the IMEI is echoed back as the SN without contacting the
-            // helper. hMes starts at 0 and is not changed anywhere in the shown code.
+            // helper. hMes starts at 0 and nothing in this class changes it.
             if (hMes != 0)//走仿真,数据查询直接传回去数据
             {
                 oSN = iIMEI1;
@@ -1428,7 +1428,7 @@ namespace MesService
 
 
         }
-        //上传下载的时候  需要知道JOSN明细
+        //上传下载的时候  需要知道JSON明细
         public bool GetPrdInfo(string iSN, string iResCode, out string oJsonData, out string oMsg)
         {
 
